@@ -1,0 +1,60 @@
+// The scene table: there are no scene files, so each scene is built here from what the scripts look up, the tags
+// they switch on and the inspector values they need. One method a scene, named after it ('-' as '_'), in the
+// partial class's files beside this one.
+using System.Reflection;
+using UnityEngine;
+
+public static partial class SceneTable
+{
+	/// <summary>Builds the named scene; false when the table has no such scene.</summary>
+	public static bool Build(string scene)
+	{
+		MethodInfo method = typeof(SceneTable).GetMethod(scene.Replace('-', '_'), BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+		if (method == null || method.GetParameters().Length != 0 || method.Name == "Build")
+			return false;
+		method.Invoke(null, null);
+		return true;
+	}
+
+	/// <summary>The scene's object of that name, made when it does not exist yet, with the tag if one is given.</summary>
+	static GameObject Obj(string name, string tag = null)
+	{
+		GameObject go = GameObject.Find(name);
+		if (tag != null)
+			go.tag = tag;
+		return go;
+	}
+
+	/// <summary>Puts the script on the named object.</summary>
+	static T Add<T>(string name, string tag = null) where T : MonoBehaviour
+	{
+		return Obj(name, tag).AddComponent<T>();
+	}
+
+	/// <summary>An object that starts hidden: renderer and collider off, as in the scene.</summary>
+	static GameObject Hidden(string name, string tag = null)
+	{
+		GameObject go = Obj(name, tag);
+		go.renderer.enabled = false;
+		go.collider.enabled = false;
+		return go;
+	}
+
+	/// <summary>A child of that name under the parent.</summary>
+	static GameObject Child(GameObject parent, string name, string tag = null)
+	{
+		GameObject go = parent.transform.FindChild(name).gameObject;
+		if (tag != null)
+			go.tag = tag;
+		return go;
+	}
+
+	/// <summary>The scene's camera: tagged MainCamera, looking along +z from z -50.</summary>
+	static GameObject MainCamera(string name = "Camera")
+	{
+		GameObject go = Obj(name, "MainCamera");
+		go.transform.position = new Vector3(0, 0, -50);
+		go.collider.enabled = false;
+		return go;
+	}
+}

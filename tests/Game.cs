@@ -1,0 +1,30 @@
+// Test helper: plays a scene through the player's scene table with the player's own commands and keeps what it printed.
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class Game
+{
+	public readonly List<string> Lines = new List<string>();
+	public readonly Player Player;
+
+	public Game(string scene)
+	{
+		Player = new Player(Lines.Add);
+		Player.Start(scene);
+	}
+
+	/// <summary>Runs the player's commands, one a line.</summary>
+	public Game Do(params string[] commands)
+	{
+		foreach (string command in commands)
+			Player.Command(command);
+		return this;
+	}
+
+	public string Scene { get { return Application.loadedLevelName; } }
+
+	public static GameObject Get(string name) { return GameObject.Find(name); }
+}
