@@ -1,10 +1,28 @@
-// Scene table: Stage1, the twister field (first draft: the shared rig only).
+// Scene table: Stage1, the twister field. The hero needs the goggles (dragged from the bag onto him) to face the
+// twister; the twister drops him into the grave, the grave gives the glove, and a second visit leaves for Stage2.
+using UnityEngine;
+
 public static partial class SceneTable
 {
 	static void Stage1()
 	{
 		Managers("GameManager", 1);
-		Hero().AddComponent<Stage1_Onule_Interect>();
+		GameObject hero = Hero();
+		hero.AddComponent<Stage1_Onule_Interect>();
+		Hidden("Goggle", "Goggle").transform.parent = Obj("Onule").transform;
 		StageUI();
+		ItemSelect();
+		Obj("UI_Goggle", "UI_Goggle");
+		Hidden("UI_GloveInven").transform.parent = Obj("Inven").transform;
+		Add<TwisterHitArea>("Stage1_TwisterEventTriger", "Stage1_TwisterEventTriger");
+		foreach (string twister in new[] { "Stage1_SubTwister", "Stage1_TwisterShadow", "Stage1_SubTwister2", "Stage1_SubTwister3" })
+			Add<TwisterAlphaChange>(twister, twister);
+		Hidden("Stage1_DustGrave", "Stage1_DustGrave").AddComponent<DustGraveScript>();
+		GameObject glove = Hidden("UI_Glove", "UI_Glove");
+		glove.AddComponent<UI_GloveDrop>();
+		glove.transform.position = new Vector3(2.58f, -1.1f, -5);
+		// Open ground in front of the hero.
+		Obj("Stage1_MoveArea", "Stage1_MoveArea").transform.position = new Vector3(1, -3.2f, 0);
+		Hidden("Loading");
 	}
 }

@@ -17,16 +17,27 @@ public static partial class SceneTable
 		return manager;
 	}
 
-	/// <summary>The hero box tagged OnuleBox with OnuleController and its model, shadows and hand bone.</summary>
+	/// <summary>The hero box tagged OnuleBox with OnuleController and its model, shadows and hand bone. It starts on
+	/// the play field (the walk points the code names lie within x -4..4, y -3..0, at z -8), not on a far grid spot.</summary>
 	static GameObject Hero()
 	{
 		GameObject box = Obj("OnuleBox", "OnuleBox");
+		box.transform.position = new Vector3(-1, -2, -8);
 		box.AddComponent<OnuleController>();
 		GameObject model = Child(box, "Onule", "Onule");
 		Child(model, "Bip01 R Hand");
 		Child(box, "Onule_Shadow");
 		Child(box, "Onule_Shadow2");
 		return box;
+	}
+
+	/// <summary>The GameController-tagged object with UI_ItemSelect (drag an inventory icon onto the hero or onto
+	/// another icon), its _tempObjPos on the inventory's first slot. Stages 1, 3-7 and 9.</summary>
+	static UI_ItemSelect ItemSelect()
+	{
+		UI_ItemSelect select = Add<UI_ItemSelect>("GameController", "GameController");
+		select._tempObjPos = Obj("UI_InvenSlot");
+		return select;
 	}
 
 	/// <summary>The options overlay on "UI_OptionTabBox", its panel's buttons and the music sources it mutes.</summary>
