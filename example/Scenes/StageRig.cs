@@ -77,11 +77,12 @@ public static partial class SceneTable
 		Add<CollectionManager>("Collection_Inv");
 		WeatherControl weather = Add<WeatherControl>("UI_Weather");
 		weather.MainWeather = Obj("UI_Weather_Main");
-		weather.MainIcon = Obj("UI_Weather_MainIcon");
-		weather.SubIcon1 = Obj("UI_Weather_SubIcon1");
-		weather.SubIcon2 = Obj("UI_Weather_SubIcon2");
-		weather.SubIcon3 = Obj("UI_Weather_SubIcon3");
-		weather.SubIcon4 = Obj("UI_Weather_SubIcon4");
-		weather.SubIcon5 = Obj("UI_Weather_SubIcon5");
+		// The icons are named as WeatherControl's drag compares them; the main icon is "UI_Weather_Icon_Sub6".
+		weather.MainIcon = Obj("UI_Weather_Icon_Sub6");
+		weather.SubIcon1 = Obj("UI_Weather_Icon_Sub1");
+		weather.SubIcon2 = Obj("UI_Weather_Icon_Sub2");
+		weather.SubIcon3 = Obj("UI_Weather_Icon_Sub3");
+		weather.SubIcon4 = Obj("UI_Weather_Icon_Sub4");
+		weather.SubIcon5 = Obj("UI_Weather_Icon_Sub5");
 	}
 }

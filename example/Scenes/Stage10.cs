@@ -1,0 +1,66 @@
+// Scene table: Stage10, the well of the Taoist fairies: the broken bucket, the grass and the resin mixed into a
+// glue, the bucket repaired on the rock, and the hammer the fairy gives back.
+using UnityEngine;
+
+public static partial class SceneTable
+{
+	static void Stage10()
+	{
+		Managers("StageManager", 10).gameObject.AddComponent<Stage10TalkControl>();
+		GameObject hero = Hero();
+		hero.transform.position = new Vector3(-3f, -2.2f, -8f);
+		Stage10Interaction stage = hero.AddComponent<Stage10Interaction>();
+		stage.OnuleBox = hero;
+		stage.Onule = Obj("Onule");
+		// Their colliders are switched on only by CollisonObj, which nothing calls: they start enabled, as in the scene.
+		stage.Resin = Obj("Resin");
+		stage.Grass2 = Obj("Grass02");
+		stage._uiTextBG = Hidden("UI_TextBG");
+		StageUI();
+		// After StageManager, whose Awake sets the StageInfo that UI_ItemSelect2.Awake reads.
+		Add<UI_ItemSelect2>("ItemSelect").OnuleBox = hero;
+
+		TaoistFairy fairy = Add<TaoistFairy>("Taoist Fairy 2");
+		fairy.TaoistFairy1 = Obj("Taoist Fairy 1");
+		fairy.TaoistFairy2 = fairy.gameObject;
+		fairy.TaoistFairy3 = Obj("Taoist Fairy 3");
+		fairy.TaoistFairy1Smile = Hidden("Taoist Fairy 1 Smile");
+		fairy.TaoistFairy2Smile = Hidden("Taoist Fairy 2 Smile");
+		fairy.TaoistFairy3Smile = Hidden("Taoist Fairy 3 Smile");
+		fairy.TaoistFairy2Give = Hidden("Taoist Fairy 2 Give");
+		fairy.TaoistFairy2Return = Hidden("Taoist Fairy 2 Return");
+
+		Obj("Bucket_Broken").collider.enabled = false;
+		Hidden("Bucket_Fine");
+		foreach (string item in new[] { "UI_Bucket", "UI_BucketFine", "UI_Plant", "UI_Resin", "UI_Mix1", "UI_Mix2", "UI_Hammer",
+			"UI_DropPlant", "UI_DropResin", "UI_HammerField", "UI_BucketFineBox", "UI_HammerFieldBox", "UI_BucketFineDrop" })
+			Hidden(item);
+		// The drops fall near the hero's path (the hero walks to a tapped drop).
+		Obj("UI_DropPlant").transform.position = new Vector3(1.2f, -3.3f, 0);
+		Obj("UI_DropResin").transform.position = new Vector3(3.6f, -3.3f, 0);
+		Obj("UI_HammerField").transform.position = new Vector3(-1.4f, -3.3f, 0);
+
+		Hidden("SpotLight").AddComponent<SpotLight01>();
+		Hidden("SpotLight2").AddComponent<SpotLight02>();
+		Hidden("MapleLeaf").AddComponent<MapleLeaf>();
+		Obj("Rock");
+		Obj("Exclamation mark");
+		foreach (string name in new[] { "AlphaBlackBG70Per", "Loading", "ArrowLeft", "NextScene" })
+			Hidden(name);
+		Stage10And11Talk("TaoistFairy", "TaoistTouch", "Taoist", 4, "Onule", "OnuleTouch", "Onule", 4);
+	}
+
+	/// <summary>The two talk bubbles and their touch areas, and each speaker's lines in the four languages, all hidden.</summary>
+	static void Stage10And11Talk(string bubble1, string touch1, string text1, int lines1, string bubble2, string touch2, string text2, int lines2)
+	{
+		foreach (string name in new[] { bubble1, touch1, bubble2, touch2 })
+			Hidden("Talk_" + name);
+		foreach (string language in new[] { "Talk_E_", "Talk_", "Talk_J_", "Talk_C_" })
+		{
+			for (int i = 1; i <= lines1; i++)
+				Hidden(language + text1 + "Text" + i);
+			for (int i = 1; i <= lines2; i++)
+				Hidden(language + text2 + "Text" + i);
+		}
+	}
+}
