@@ -8,7 +8,6 @@ public static partial class SceneTable
 	{
 		Managers("StageManager", 10).gameObject.AddComponent<Stage10TalkControl>();
 		GameObject hero = Hero();
-		hero.transform.position = new Vector3(-3f, -2.2f, -8f);
 		Stage10Interaction stage = hero.AddComponent<Stage10Interaction>();
 		stage.OnuleBox = hero;
 		stage.Onule = Obj("Onule");

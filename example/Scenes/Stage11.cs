@@ -8,7 +8,6 @@ public static partial class SceneTable
 	{
 		Managers("StageManager", 11).gameObject.AddComponent<Stage11TalkControl>();
 		GameObject hero = Hero();
-		hero.transform.position = new Vector3(-3f, -2.66f, -8f);
 		hero.AddComponent<Stage11InterAction>();
 		StageUI();
 		Add<UI_ItemSelect2>("ItemSelect").OnuleBox = hero;
