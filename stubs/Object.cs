@@ -258,8 +258,21 @@ namespace UnityEngine
 		readonly List<Transform> children = new List<Transform>();
 		Transform _parent;
 
-		/// <summary>World position (the stand-in does no parent maths).</summary>
-		public Vector3 position;
+		Vector3 _position;
+
+		/// <summary>World position. As in Unity, moving a transform carries its children along by the same offset
+		/// (the stand-in does no other parent maths: no parent rotation or scale).</summary>
+		public Vector3 position
+		{
+			get { return _position; }
+			set
+			{
+				Vector3 offset = value - _position;
+				_position = value;
+				foreach (Transform child in children)
+					child.position += offset;
+			}
+		}
 		public Vector3 localScale = Vector3.one;
 		public Vector3 eulerAngles;
 

@@ -25,9 +25,9 @@ public static partial class SceneTable
 		box.transform.position = new Vector3(-1, -2, -8);
 		box.AddComponent<OnuleController>();
 		GameObject model = Child(box, "Onule", "Onule");
-		Child(model, "Bip01 R Hand");
-		Child(box, "Onule_Shadow");
-		Child(box, "Onule_Shadow2");
+		// The model, its hand bone and the shadows have no colliders: a tap or a drop on the hero hits the box.
+		foreach (GameObject part in new[] { model, Child(model, "Bip01 R Hand"), Child(box, "Onule_Shadow"), Child(box, "Onule_Shadow2") })
+			part.collider.enabled = false;
 		return box;
 	}
 
