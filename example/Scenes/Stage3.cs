@@ -13,11 +13,9 @@ public static partial class SceneTable
 	{
 		Managers("GameManager", 3);
 		Add<Stage3Talk>("GameManager");
-		GameObject hero = Hero();
-		hero.transform.position = new Vector3(-1, -2, -8);
-		hero.AddComponent<Stage3Interaction>();
+		Hero().AddComponent<Stage3Interaction>();
 		StageUI();
-		Add<UI_ItemSelect>("GameController", "GameController");
+		ItemSelect();
 		Add<Stage3GetItem>("GameController");
 
 		// The guardian and its angry pose, which takes its place (z) while the goat bites.

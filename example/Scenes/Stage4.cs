@@ -11,7 +11,6 @@ public static partial class SceneTable
 	{
 		Managers("GameManager", 4);
 		GameObject hero = Hero();
-		hero.transform.position = new Vector3(-1, -2, -8);
 		hero.AddComponent<Stage4OnuleController>();
 		// The hero's outfits (hat, glove, tired); Stage4OnuleController shows their parts 1 to 3 by index, all hidden at
 		// first. Each outfit is also a model that plays the hero's clips.
@@ -29,7 +28,7 @@ public static partial class SceneTable
 		Hidden("Glove");
 		Hidden("Hat");
 		StageUI();
-		Add<UI_ItemSelect>("GameController", "GameController");
+		ItemSelect();
 
 		At(Add<Cactus_Touch>("Cactus", "Stage4_Cactus").gameObject, 2.3f, -0.5f, 0);
 		At(Hidden("UI_NiddleDrop"), 2.7f, -2.5f, -1);
