@@ -96,7 +96,7 @@ public class Stage3Stage4Tests
 	}
 
 	[Fact]
-	public void Stage3GrassWaitsForTheAngryTalkAndTheBladeAndTheLeavesForTheThirdTalk()
+	public void Stage3GrassWaitsForTheTalksAndTheBladeTheLeavesForTheThirdTalkTheExitForTheLeaves()
 	{
 		Game game = new Game("Stage3");
 		game.Do("wait 0.5", "tap BG_Grass1", "wait 4", "tap Stage3_Pumpkin_L_Leaf", "wait 4");
@@ -109,6 +109,8 @@ public class Stage3Stage4Tests
 		Assert.False(Shows("UI_DropGrass1"));
 		game.Do("tap Stage3_Pumpkin_L_Leaf", "wait 4");
 		Assert.True(Game.Get("Stage3_Pumpkin_L_Leaf").collider.enabled);
+		game.Do("tap NextScene", "wait 8");
+		Assert.Equal("Stage3", game.Scene);
 		Assert.Empty(Engine.Errors);
 	}
 

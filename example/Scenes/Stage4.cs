@@ -34,6 +34,8 @@ public static partial class SceneTable
 		At(Hidden("UI_NiddleDrop"), 2.7f, -2.5f, -1);
 		At(Obj("MoveAreaEvent", "MoveAreaEvent"), -0.6f, -0.4f, 0);
 		Hidden("Loading");
+		// The ground the hero walks on, behind everything on the field: a tap on nothing else there walks him to it.
+		At(Obj("MoveArea", "MoveArea"), 0.3f, -1.9f, 5).transform.localScale = new Vector3(9.4f, 3.6f, 1);
 
 		// Inventory icons: the glove and the two pumpkin leaves from the start; the needle, the leaf mix and the hat
 		// appear when picked up or combined.
