@@ -12,8 +12,8 @@ public static partial class SceneTable
 		Managers("GameManager", 4);
 		GameObject hero = Hero();
 		hero.AddComponent<Stage4OnuleController>();
-		// The hero's outfits (hat, glove, tired); Stage4OnuleController shows their parts 1 to 3 by index, all hidden at
-		// first. Each outfit is also a model that plays the hero's clips.
+		// The hero's outfits (hat, glove, tired), models that play the hero's clips; Stage4OnuleController shows or hides
+		// their parts 1 to 3 by index (part 0 it never uses), all hidden at first.
 		foreach (string outfit in new[] { "Onule@hat", "Onule@Glove", "Onule@tired" })
 		{
 			GameObject model = Child(hero, outfit);
