@@ -1,6 +1,7 @@
 // The player: does the Unity player's part. It loads scenes through the scene table (Scenes/), runs frames on the
 // engine stand-in's fixed clock and turns typed commands into input:
 //   tap NAME | press NAME | drag NAME | release | wait SECONDS | send NAME METHOD [ARG] | key escape | show NAME | prefs
+// (show RESOURCE/PATH shows a shared material's texture)
 using System;
 using System.Globalization;
 using System.IO;
@@ -135,6 +136,13 @@ public class Player
 
 	void Show(string name)
 	{
+		// A path names a shared asset (e.g. a talk material a scene swaps pictures on): its texture.
+		Material asset = name.Contains("/") ? Resources.Load(name) as Material : null;
+		if (asset != null)
+		{
+			output(name + ": texture " + (asset.mainTexture == null ? "none" : asset.mainTexture.name));
+			return;
+		}
 		GameObject go = GameObject.Find(name);
 		if (go == null)
 		{

@@ -75,7 +75,7 @@ namespace UnityEngine
 
 		public static void LoadLevel(string name) { Engine.pendingLevel = name; }
 		public static void Quit() { quitRequested = true; }
-		public static void OpenURL(string url) { openedURLs.Add(url); }
+		public static void OpenURL(string url) { openedURLs.Add(url); Engine.Print("open URL " + url); }
 	}
 
 	/// <summary>Saved keys, kept in memory; the player stores them in a file between runs.</summary>
