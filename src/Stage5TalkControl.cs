@@ -250,9 +250,9 @@ public class Stage5TalkControl : MonoBehaviour
                                 _talkOnuleTouch.collider.enabled = true;
                                 LotusTalkState = 3;
                                 break;
-                            // Ends the second talk and frees the remaining lines. _talking is not
-                            // cleared here, unlike state 0.
+                            // Ends the second talk and frees the remaining lines.
                             case 3:
+                                _talking = false;
                                 _lotusText[3].renderer.enabled = false;
                                 _talkLotus.renderer.enabled = false;
                                 _talkLotusTouch.collider.enabled = false;
