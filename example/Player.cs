@@ -1,6 +1,7 @@
 // The player: does the Unity player's part. It loads scenes through the scene table (Scenes/), runs frames on the
 // engine stand-in's fixed clock and turns typed commands into input:
 //   tap NAME | press NAME | drag NAME | release | wait SECONDS | send NAME METHOD [ARG] | key escape | show NAME | prefs
+//   | sounds (the effects played so far, each at a point: SoundController.PlaySound)
 // (show RESOURCE/PATH shows a shared material's texture)
 using System;
 using System.Globalization;
@@ -59,6 +60,7 @@ public class Player
 			foreach (var key in PlayerPrefs.All())
 				output(key.Key + " = " + key.Value);
 			break;
+		case "sounds": output("sounds: " + string.Join(", ", AudioSource.clipsPlayedAtPoint)); break;
 		default: output("unknown command: " + words[0]); break;
 		}
 	}
@@ -151,10 +153,12 @@ public class Player
 		}
 		Material m = go.renderer.material;
 		output(string.Format(CultureInfo.InvariantCulture,
-			"{0}: renderer {1}, collider {2}, texture {3}, alpha {4:0.##}, position {5}, animation {6}{7}, sound {8}{9}",
+			"{0}: renderer {1}, collider {2}, texture {3}, alpha {4:0.##}, position {5}, animation {6}{7}, sound {8}{9} at volume {10:0.##}{11}",
 			name, On(go.renderer.enabled), On(go.collider.enabled), m.mainTexture == null ? "none" : m.mainTexture.name, m.color.a,
 			go.transform.position, go.animation.lastClip ?? "none", go.animation.isPlaying ? " (playing)" : "",
-			go.audio.lastPlayed ?? "none", go.audio.isPlaying ? " (playing)" : ""));
+			go.audio.lastPlayed ?? "none", go.audio.isPlaying ? " (playing)" : "", go.audio.volume,
+			go.tag == "MainCamera" ? string.Format(CultureInfo.InvariantCulture, ", viewport x {0:0.###} y {1:0.###} w {2:0.###} h {3:0.###}",
+				go.camera.rect.x, go.camera.rect.y, go.camera.rect.width, go.camera.rect.height) : ""));
 	}
 
 	static string On(bool on) { return on ? "on" : "off"; }

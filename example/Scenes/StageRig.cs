@@ -1,6 +1,6 @@
 // Scene table: the parts that every walking stage (StagePrologue, Stage1 to Stage11) shares: the camera and the
-// managers, the hero rig, the bag and inventory, the hint popup, the options overlay, the collection and the
-// weather panel.
+// managers (with the 16:9 screen aspect on the camera), the hero rig, the bag and inventory, the hint popup, the
+// options overlay, the collection, the weather panel and the parental gate.
 using UnityEngine;
 
 public static partial class SceneTable
@@ -12,6 +12,9 @@ public static partial class SceneTable
 		camera.AddComponent<SaveAndLoad>();
 		camera.AddComponent<SoundController>();
 		camera.AddComponent<VoiceSource>();
+		Resolution aspect = camera.AddComponent<Resolution>();
+		aspect.nPerWidth = 16;
+		aspect.nPerHeight = 9;
 		StageManager manager = Add<StageManager>(managerName);
 		manager.Stage = stage;
 		return manager;
@@ -44,7 +47,7 @@ public static partial class SceneTable
 	static StageOption Options()
 	{
 		StageOption option = Add<StageOption>("UI_OptionTabBox");
-		option.OptionBG = Obj("UI_OptionBG");
+		option.OptionBG = Hidden("UI_OptionBG");
 		option.MusicOn = Child(option.OptionBG, "UI_Option_Music_On");
 		option.MusicOff = Child(option.OptionBG, "UI_Option_Music_Off");
 		option.SoundOn = Child(option.OptionBG, "UI_Option_Sound_On");
@@ -56,23 +59,22 @@ public static partial class SceneTable
 		option.OptionBox = Obj("UI_OptionBox");
 		option.OptionOpen = Obj("UI_OptionPrev");
 		option.bgmTarget = option.bgmTarget2 = option.bgmTarget3 = Obj("BGM");
+		// The panel and its six buttons start closed.
+		foreach (GameObject button in new[] { option.MusicOn, option.MusicOff, option.SoundOn, option.SoundOff, option.Exit, option.Resume })
+		{
+			button.renderer.enabled = false;
+			button.collider.enabled = false;
+		}
 		return option;
 	}
 
-	/// <summary>Bag, inventory, hint button and popup, options, collection and weather panel of a stage.</summary>
+	/// <summary>Bag, inventory, hint button and popup, options, collection, weather panel and parental gate of a stage.</summary>
 	static void StageUI()
 	{
 		Add<UI_Bag>("Bag", "Bag");
 		Add<UI_Inven>("Inven", "Inven");
 		Add<UI_Hint>("UI_Hint", "Hint");
-		UI_testPopUp1 popUp = Add<UI_testPopUp1>("UI_HintPopUpBg2");
-		popUp.BG = Obj("UI_HintBG");
-		popUp.Next = Obj("UI_HintNext");
-		popUp.Prev = Obj("UI_HintPrev");
-		popUp.Exit = Obj("UI_HintClose");
-		popUp.BlackBG = Obj("UI_HintBlackBG");
-		popUp.Shadow = Obj("UI_HintShadow");
-		Obj("UI_HintPopUpBg2").AddComponent<UI_HintControl>();
+		HintPopUp();
 		Options();
 		Add<CollectionManager>("Collection_Inv");
 		WeatherControl weather = Add<WeatherControl>("UI_Weather");
@@ -84,5 +86,57 @@ public static partial class SceneTable
 		weather.SubIcon3 = Obj("UI_Weather_Icon_Sub3");
 		weather.SubIcon4 = Obj("UI_Weather_Icon_Sub4");
 		weather.SubIcon5 = Obj("UI_Weather_Icon_Sub5");
+		ParentalGateRig();
+	}
+
+	/// <summary>The hint popup on "UI_HintPopUpBg2" (UI_testPopUp1 opens and closes it, UI_HintControl pages it). It
+	/// starts closed: its dim plate hidden, the popup and its buttons without colliders. The plate covers the whole
+	/// field when shown, and the popup lies in front of it, so only the popup takes taps while it is open.</summary>
+	static void HintPopUp()
+	{
+		UI_testPopUp1 popUp = Add<UI_testPopUp1>("UI_HintPopUpBg2");
+		popUp.BG = Obj("UI_HintBG");
+		popUp.Next = Obj("UI_HintNext");
+		popUp.Prev = Obj("UI_HintPrev");
+		popUp.Exit = Obj("UI_HintClose");
+		popUp.Shadow = Obj("UI_HintShadow");
+		popUp.Shadow.renderer.enabled = false;
+		foreach (GameObject part in new[] { popUp.gameObject, popUp.BG, popUp.Next, popUp.Prev, popUp.Exit, popUp.Shadow })
+		{
+			Vector3 spot = part.transform.position;
+			part.transform.position = new Vector3(spot.x, spot.y, -25);
+		}
+		foreach (GameObject button in new[] { popUp.gameObject, popUp.Next, popUp.Prev, popUp.Exit })
+			button.collider.enabled = false;
+		popUp.BlackBG = Hidden("UI_HintBlackBG");
+		popUp.BlackBG.transform.position = new Vector3(0, 0, -20);
+		popUp.BlackBG.transform.localScale = new Vector3(200, 200, 1);
+		popUp.gameObject.AddComponent<UI_HintControl>();
+	}
+
+	/// <summary>The parental gate on "ParentalGate", shown only when sent ShowParentalGate: four weather pictures
+	/// (the snow one is right), each in a box (a bare holder) that it reshuffles, a cancel button, its panel, dim
+	/// plate and text, all hidden at the start. A full pass sends PurchaseShow to the hero model "Onule"; nothing here answers it.</summary>
+	static void ParentalGateRig()
+	{
+		ParentalGate gate = Add<ParentalGate>("ParentalGate");
+		gate.ParentalGateBG = Hidden("ParentalGateBG");
+		gate.BlackBG = Hidden("ParentalGateBlackBG");
+		gate.ParentalGateCancel = Hidden("ParentalGateCancel");
+		GameObject[] icons = new GameObject[4];
+		for (int i = 0; i < 4; i++)
+		{
+			GameObject box = Hidden("ParentalGateIconBox" + (i + 1));
+			icons[i] = Child(box, "ParentalGateIcon" + (i + 1));
+			icons[i].transform.position = box.transform.position;
+			icons[i].renderer.enabled = false;
+			icons[i].collider.enabled = false;
+		}
+		gate.ParentalGateIcon1 = icons[0];
+		gate.ParentalGateIcon2 = icons[1];
+		gate.ParentalGateIcon3 = icons[2];
+		gate.ParentalGateIcon4 = icons[3];
+		Hidden("ParentalGateText");
+		Hidden("ParentalGateText_E");
 	}
 }
