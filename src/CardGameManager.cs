@@ -31,6 +31,7 @@ public class CardGameManager : MonoBehaviour {
     // Use this for initialization
     void Start () {
 		Onule = GameObject.Find("OnuleBox");
+		state = STATE.START;
     }
     
     // Update is called once per frame

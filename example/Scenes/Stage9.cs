@@ -1,0 +1,44 @@
+// Scene table: Stage9, the snowfield: Neili and the frog, the frog's card game, the shuttle, then Stage9-1.
+using UnityEngine;
+
+public static partial class SceneTable
+{
+	static void Stage9()
+	{
+		Managers("StageManager", 9).gameObject.AddComponent<Stage9TalkControl>();
+		GameObject hero = Hero();
+		hero.transform.position = new Vector3(0, -2.2f, -8);
+		Stage9Interaction stage = hero.AddComponent<Stage9Interaction>();
+		StageUI();
+		Add<UI_ItemSelect>("UI_ItemSelect", "GameController");
+		Add<CardGameManager>("CardGameManager");
+
+		stage.Onule = Child(hero, "Onule");
+		stage.SnowShose = Child(stage.Onule, "Onule_SnowShose");
+		stage.SnowShose.renderer.enabled = false;
+		stage.Neili = Add<NeiliCry>("Neili_Cry").gameObject;
+		Add<NeiliSmile>("Neili");
+		Hidden("Neili");
+		// The frog can be talked to only once Neili has asked for help.
+		stage.Frog = Add<FrogIdle>("Frog_Idle").gameObject;
+		stage.Frog.collider.enabled = false;
+		Add<FrogTalk>("Frog_Talk");
+		Hidden("Frog_Talk");
+		stage.Next = Hidden("ArrowLeft");
+
+		Obj("UI_Snowshose");
+		// The shuttle the frog gives drops on the snow near the hero (its drop clip is an asset that does not exist here).
+		Hidden("UI_ShuttleDrop").transform.position = new Vector3(-1.5f, -2.4f, 0);
+		Hidden("UI_Shuttle");
+		Add<SnowMan>("SnowMan");
+		Hidden("UI_SnowMan");
+		Obj("MoveArea");
+		Obj("SnowParticle");
+		Hidden("UI_TextBG");
+		Hidden("AlphaBlackBG70Per");
+		Hidden("Loading");
+		HiddenTalk("Neili", 6);
+		HiddenTalk("Onule", 5);
+		HiddenTalk("Frog", 2);
+	}
+}
