@@ -8,10 +8,9 @@ public static partial class SceneTable
 	{
 		Managers("StageManager", 7).gameObject.AddComponent<Stage7TalkControl>();
 		GameObject hero = Hero();
-		hero.transform.position = new Vector3(0, -2.2f, -8);
 		Stage7Interaction stage = hero.AddComponent<Stage7Interaction>();
 		StageUI();
-		Add<UI_ItemSelect>("UI_ItemSelect", "GameController");
+		ItemSelect();
 
 		stage.Onule = Child(hero, "Onule");
 		stage.Bandit_Hammer = Obj("Bandit_Hammer_Smile");
@@ -84,8 +83,6 @@ public static partial class SceneTable
 	{
 		Hidden("Talk_" + speaker);
 		Hidden("Talk_" + speaker + "Touch");
-		foreach (string language in new[] { "E_", "", "J_", "C_" })
-			for (int n = 1; n <= lines; n++)
-				Hidden("Talk_" + language + speaker + "Text" + n);
+		HiddenTalkTexts(speaker + "Text", lines);
 	}
 }

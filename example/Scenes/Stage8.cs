@@ -8,7 +8,6 @@ public static partial class SceneTable
 		// Stage8Interaction looks its talk object up as "StageManeger" (sic); the stage's manager is that object.
 		Managers("StageManeger", 8).gameObject.AddComponent<Stage8TalkControl>();
 		GameObject hero = Hero();
-		hero.transform.position = new Vector3(0, -2.2f, -8);
 		Stage8Interaction stage = hero.AddComponent<Stage8Interaction>();
 		StageUI();
 

@@ -7,10 +7,9 @@ public static partial class SceneTable
 	{
 		Managers("StageManager", 9).gameObject.AddComponent<Stage9TalkControl>();
 		GameObject hero = Hero();
-		hero.transform.position = new Vector3(0, -2.2f, -8);
 		Stage9Interaction stage = hero.AddComponent<Stage9Interaction>();
 		StageUI();
-		Add<UI_ItemSelect>("UI_ItemSelect", "GameController");
+		ItemSelect();
 		Add<CardGameManager>("CardGameManager");
 
 		stage.Onule = Child(hero, "Onule");
@@ -28,7 +27,7 @@ public static partial class SceneTable
 
 		Obj("UI_Snowshose");
 		// The shuttle the frog gives drops on the snow near the hero (its drop clip is an asset that does not exist here).
-		Hidden("UI_ShuttleDrop").transform.position = new Vector3(-1.5f, -2.4f, 0);
+		Hidden("UI_ShuttleDrop").transform.position = new Vector3(0.5f, -2.6f, 0);
 		Hidden("UI_Shuttle");
 		Add<SnowMan>("SnowMan");
 		Hidden("UI_SnowMan");
