@@ -15,6 +15,7 @@ public static partial class SceneTable
 		Add<Stage3Talk>("GameManager");
 		Hero().AddComponent<Stage3Interaction>();
 		StageUI();
+		ParentalGateRig();
 		ItemSelect();
 		Add<Stage3GetItem>("GameController");
 

@@ -1,6 +1,6 @@
 // Scene table: the parts that every walking stage (StagePrologue, Stage1 to Stage11) shares: the camera and the
 // managers (with the 16:9 screen aspect on the camera), the hero rig, the bag and inventory, the hint popup, the
-// options overlay, the collection, the weather panel and the parental gate.
+// options overlay, the collection and the weather panel; and the parental gate, which only Stage3 carries.
 using UnityEngine;
 
 public static partial class SceneTable
@@ -68,7 +68,7 @@ public static partial class SceneTable
 		return option;
 	}
 
-	/// <summary>Bag, inventory, hint button and popup, options, collection, weather panel and parental gate of a stage.</summary>
+	/// <summary>Bag, inventory, hint button and popup, options, collection and weather panel of a stage.</summary>
 	static void StageUI()
 	{
 		Add<UI_Bag>("Bag", "Bag");
@@ -86,7 +86,6 @@ public static partial class SceneTable
 		weather.SubIcon3 = Obj("UI_Weather_Icon_Sub3");
 		weather.SubIcon4 = Obj("UI_Weather_Icon_Sub4");
 		weather.SubIcon5 = Obj("UI_Weather_Icon_Sub5");
-		ParentalGateRig();
 	}
 
 	/// <summary>The hint popup on "UI_HintPopUpBg2" (UI_testPopUp1 opens and closes it, UI_HintControl pages it). It
@@ -114,7 +113,8 @@ public static partial class SceneTable
 		popUp.gameObject.AddComponent<UI_HintControl>();
 	}
 
-	/// <summary>The parental gate on "ParentalGate", shown only when sent ShowParentalGate: four weather pictures
+	/// <summary>The parental gate on "ParentalGate" (Stage3 only: the store's Purchase objects are there, and the gate's
+	/// right/wrong sounds are loaded in stage 3 alone among the walking stages), shown only when sent ShowParentalGate: four weather pictures
 	/// (the snow one is right), each in a box (a bare holder) that it reshuffles, a cancel button, its panel, dim
 	/// plate and text, all hidden at the start. A full pass sends PurchaseShow to the hero model "Onule"; nothing here answers it.</summary>
 	static void ParentalGateRig()
