@@ -162,46 +162,28 @@ namespace UnityEngine
 		/// <summary>The live, active object of that name; a name never made before gets a blank placeholder.</summary>
 		public static GameObject Find(string name)
 		{
-			GameObject found = null;
-			bool known = false;
-			foreach (GameObject go in Engine.LiveObjects())
-			{
-				if (go.name != name)
-					continue;
-				known = true;
-				if (go.activeInHierarchy)
-				{
-					found = go;
-					break;
-				}
-			}
-			if (found == null && !known)
-				found = new GameObject(name);
-			return found;
+			return FindLive(go => go.name == name) ?? (Known(go => go.name == name) ? null : new GameObject(name));
 		}
 
 		/// <summary>The live, active object with that tag; a tag never used before gets a blank placeholder.</summary>
 		public static GameObject FindWithTag(string tag)
 		{
-			GameObject found = null;
-			bool known = false;
-			foreach (GameObject go in Engine.LiveObjects())
-			{
-				if (go.tag != tag)
-					continue;
-				known = true;
-				if (go.activeInHierarchy)
-				{
-					found = go;
-					break;
-				}
-			}
-			if (found == null && !known)
-			{
-				found = new GameObject(tag);
-				found.tag = tag;
-			}
-			return found;
+			GameObject found = FindLive(go => go.tag == tag);
+			if (found != null || Known(go => go.tag == tag))
+				return found;
+			GameObject made = new GameObject(tag);
+			made.tag = tag;
+			return made;
+		}
+
+		static GameObject FindLive(Func<GameObject, bool> match)
+		{
+			return Engine.LiveObjects().FirstOrDefault(go => match(go) && go.activeInHierarchy);
+		}
+
+		static bool Known(Func<GameObject, bool> match)
+		{
+			return Engine.LiveObjects().Any(match);
 		}
 	}
 
