@@ -57,4 +57,46 @@ public static partial class SceneTable
 		go.collider.enabled = false;
 		return go;
 	}
+
+	/// <summary>The hidden talk overlay (dim plate and text plate), the exclamation mark and the loading picture.</summary>
+	static void TalkOverlay()
+	{
+		Hidden("AlphaBlackBG70Per");
+		Hidden("UI_TextBG");
+		Hidden("Loading");
+		Obj("Exclamation mark");
+	}
+
+	/// <summary>Hidden talk lines Talk_{,E_,J_,C_}NAME1..count, one set for each saved language.</summary>
+	static void HiddenTalkTexts(string name, int count)
+	{
+		foreach (string language in new[] { "E_", "", "J_", "C_" })
+			for (int i = 1; i <= count; i++)
+				Hidden("Talk_" + language + name + i);
+	}
+
+	/// <summary>A speaker's talk portrait, its touch area and its lines in every language ("Talk_[E_|J_|C_]NameTextN"), all hidden.</summary>
+	static void HiddenTalk(string speaker, int lines)
+	{
+		Hidden("Talk_" + speaker);
+		Hidden("Talk_" + speaker + "Touch");
+		HiddenTalkTexts(speaker + "Text", lines);
+	}
+
+	/// <summary>A picture that starts fully transparent, for a script to fade in.</summary>
+	static GameObject Transparent(string name)
+	{
+		GameObject go = Obj(name);
+		go.renderer.material.color = new Color(1, 1, 1, 0);
+		return go;
+	}
+
+	/// <summary>Two speakers' talk bubbles and touch areas, and their lines in every language, all hidden.</summary>
+	static void TwoSpeakerTalk(string bubble1, string touch1, string text1, int lines1, string bubble2, string touch2, string text2, int lines2)
+	{
+		foreach (string name in new[] { bubble1, touch1, bubble2, touch2 })
+			Hidden("Talk_" + name);
+		HiddenTalkTexts(text1 + "Text", lines1);
+		HiddenTalkTexts(text2 + "Text", lines2);
+	}
 }

@@ -46,20 +46,6 @@ public static partial class SceneTable
 		Obj("Exclamation mark");
 		foreach (string name in new[] { "AlphaBlackBG70Per", "Loading", "ArrowLeft", "NextScene" })
 			Hidden(name);
-		Stage10And11Talk("TaoistFairy", "TaoistTouch", "Taoist", 4, "Onule", "OnuleTouch", "Onule", 4);
-	}
-
-	/// <summary>The two talk bubbles and their touch areas, and each speaker's lines in the four languages, all hidden.</summary>
-	static void Stage10And11Talk(string bubble1, string touch1, string text1, int lines1, string bubble2, string touch2, string text2, int lines2)
-	{
-		foreach (string name in new[] { bubble1, touch1, bubble2, touch2 })
-			Hidden("Talk_" + name);
-		foreach (string language in new[] { "Talk_E_", "Talk_", "Talk_J_", "Talk_C_" })
-		{
-			for (int i = 1; i <= lines1; i++)
-				Hidden(language + text1 + "Text" + i);
-			for (int i = 1; i <= lines2; i++)
-				Hidden(language + text2 + "Text" + i);
-		}
+		TwoSpeakerTalk("TaoistFairy", "TaoistTouch", "Taoist", 4, "Onule", "OnuleTouch", "Onule", 4);
 	}
 }

@@ -53,6 +53,6 @@ public static partial class SceneTable
 		Obj("Exclamation mark");
 		foreach (string name in new[] { "UI_TextBG", "AlphaBlackBG70Per", "Loading" })
 			Hidden(name);
-		Stage10And11Talk("Guard", "GuardTouch", "Guard", 4, "Onule", "OnuleTouch", "Onule", 1);
+		TwoSpeakerTalk("Guard", "GuardTouch", "Guard", 4, "Onule", "OnuleTouch", "Onule", 1);
 	}
 }

@@ -40,12 +40,4 @@ public static partial class SceneTable
 		HiddenTalkTexts("MotherText", 3);
 		HiddenTalkTexts("FatherText", 1);
 	}
-
-	/// <summary>A picture that starts fully transparent, for a script to fade in.</summary>
-	static GameObject Transparent(string name)
-	{
-		GameObject go = Obj(name);
-		go.renderer.material.color = new Color(1, 1, 1, 0);
-		return go;
-	}
 }

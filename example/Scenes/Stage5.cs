@@ -57,7 +57,7 @@ public static partial class SceneTable
 		Obj("Exclamation mark");
 		foreach (string name in new[] { "ArrowRight2", "NextScene", "UI_TextBG", "AlphaBlackBG70Per", "Loading" })
 			Hidden(name);
-		Stage10And11Talk("Lotus", "LotusTouch", "Lotus", 4, "Onule", "OnuleTouch", "Onule", 4);
+		TwoSpeakerTalk("Lotus", "LotusTouch", "Lotus", 4, "Onule", "OnuleTouch", "Onule", 4);
 	}
 
 	/// <summary>A field pickup that starts hidden, at a spot on the play field.</summary>

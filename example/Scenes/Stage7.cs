@@ -77,12 +77,4 @@ public static partial class SceneTable
 		HiddenTalk("Dragon", 5);
 		HiddenTalk("Onule", 2);
 	}
-
-	/// <summary>A speaker's talk portrait, its touch area and its lines in every language ("Talk_[E_|J_|C_]NameTextN"), all hidden.</summary>
-	static void HiddenTalk(string speaker, int lines)
-	{
-		Hidden("Talk_" + speaker);
-		Hidden("Talk_" + speaker + "Touch");
-		HiddenTalkTexts(speaker + "Text", lines);
-	}
 }

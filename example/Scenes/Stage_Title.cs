@@ -78,8 +78,7 @@ public static partial class SceneTable
 	/// <summary>A picture that fades in: drawn but fully clear, its collider off.</summary>
 	static GameObject FadedOut(string name)
 	{
-		GameObject go = Obj(name);
-		go.renderer.material.color = new Color(1, 1, 1, 0);
+		GameObject go = Transparent(name);
 		go.collider.enabled = false;
 		return go;
 	}
