@@ -27,4 +27,10 @@ public class Game
 	public string Scene { get { return Application.loadedLevelName; } }
 
 	public static GameObject Get(string name) { return GameObject.Find(name); }
+
+	/// <summary>Whether the named object is drawn.</summary>
+	public static bool Shows(string name) { return Get(name).renderer.enabled; }
+
+	/// <summary>The name of the picture the named object shows.</summary>
+	public static string Picture(string name) { return Get(name).renderer.material.mainTexture.name; }
 }

@@ -1,10 +1,9 @@
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class PrologueStage1Stage2Tests
 {
-	static bool Shows(string name) { return Game.Get(name).renderer.enabled; }
-
 	[Fact]
 	public void PrologueTalksInTheSavedLanguageGivesGogglesAndDaggerAndLeadsToStage1()
 	{

@@ -1,12 +1,9 @@
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class Stage10Stage11Tests
 {
-	static bool Shows(string name) { return Game.Get(name).renderer.enabled; }
-
-	static string Texture(string name) { return Game.Get(name).renderer.material.mainTexture.name; }
-
 	/// <summary>Drags the first object onto the second and lets go.</summary>
 	static string[] Drop(string item, string onto) { return new[] { "press " + item, "drag " + onto, "release" }; }
 
@@ -141,15 +138,15 @@ public class Stage10Stage11Tests
 		Game game = new Game("Stage11");
 		game.Do("wait 0.5");
 		game.Do(Drop("UI_Weather_Icon_Sub2", "UI_Weather_Main"));
-		Assert.Equal("wether_rain_367x174", Texture("UI_Weather_Main"));
+		Assert.Equal("wether_rain_367x174", Picture("UI_Weather_Main"));
 		Assert.True(Game.Get("Rain").particleEmitter.emit);
 		Assert.Contains("weather_rainy", AudioSource.clipsPlayedAtPoint);
 		Vector3 snow = Game.Get("UI_Weather_Icon_Sub3").transform.position;
 		game.Do(Drop("UI_Weather_Icon_Sub3", "Gate"));
-		Assert.Equal("wether_rain_367x174", Texture("UI_Weather_Main"));
+		Assert.Equal("wether_rain_367x174", Picture("UI_Weather_Main"));
 		Assert.Equal(new Vector3(snow.x, snow.y, -25.2f), Game.Get("UI_Weather_Icon_Sub3").transform.position);
 		game.Do(Drop("UI_Weather_Icon_Sub3", "UI_Weather_Main"));
-		Assert.Equal("wether_snow_367x174", Texture("UI_Weather_Main"));
+		Assert.Equal("wether_snow_367x174", Picture("UI_Weather_Main"));
 		Assert.True(Game.Get("SnowParticle").particleEmitter.emit);
 		Assert.False(Game.Get("Rain").particleEmitter.emit);
 		Assert.Empty(Engine.Errors);
@@ -159,7 +156,7 @@ public class Stage10Stage11Tests
 	public void OtherStagesShowTheirFixedWeather()
 	{
 		new Game("Stage1").Do("wait 0.5");
-		Assert.Equal("wether_wind_367x174", Texture("UI_Weather_Main"));
+		Assert.Equal("wether_wind_367x174", Picture("UI_Weather_Main"));
 		Game game = new Game("Stage10");
 		game.Do("wait 0.5");
 		Vector3 icon = Game.Get("UI_Weather_Icon_Sub2").transform.position;

@@ -1,10 +1,9 @@
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class Stage3Stage4Tests
 {
-	static bool Shows(string name) { return Game.Get(name).renderer.enabled; }
-
 	// Stage3's first talk: the hero walks to the guardian, the two speak in turns, then the goat walks over (about
 	// 5 s), bites and the angry guardian opens the second talk.
 	static readonly string[] FirstTalk = {

@@ -1,10 +1,9 @@
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class Stage5Stage6Tests
 {
-	static bool Shows(string name) { return Game.Get(name).renderer.enabled; }
-
 	static void Drop(Game game, string item, string onto) { game.Do("press " + item, "drag " + onto, "release"); }
 
 	[Fact]

@@ -1,13 +1,10 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class StageUITests
 {
-	static bool Shows(string name) { return Game.Get(name).renderer.enabled; }
-
-	static string Picture(string name) { return Game.Get(name).renderer.material.mainTexture.name; }
-
 	static Vector3[] Boxes() { return Enumerable.Range(1, 4).Select(i => Game.Get("ParentalGateIconBox" + i).transform.position).ToArray(); }
 
 	static bool GateShows() { return Shows("ParentalGateBG") && Enumerable.Range(1, 4).All(i => Shows("ParentalGateIcon" + i)); }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class TitleTests
 {
@@ -13,9 +14,7 @@ public class TitleTests
 		return game;
 	}
 
-	static bool Shows(string name) { return Game.Get(name).renderer.enabled; }
 	static bool Takes(string name) { return Game.Get(name).collider.enabled; }
-	static string Picture(string name) { return Game.Get(name).renderer.material.mainTexture.name; }
 	static string TalkPicture(string path) { return ((Material)Resources.Load(path)).mainTexture.name; }
 
 	[Fact]
