@@ -24,6 +24,12 @@ public class Game
 		return this;
 	}
 
+	/// <summary>Presses on the first object, drags onto the second and lets go.</summary>
+	public Game Drop(string item, string onto)
+	{
+		return Do("press " + item, "drag " + onto, "release");
+	}
+
 	public string Scene { get { return Application.loadedLevelName; } }
 
 	public static GameObject Get(string name) { return GameObject.Find(name); }

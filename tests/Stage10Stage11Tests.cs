@@ -4,9 +4,6 @@ using static Game;
 
 public class Stage10Stage11Tests
 {
-	/// <summary>Drags the first object onto the second and lets go.</summary>
-	static string[] Drop(string item, string onto) { return new[] { "press " + item, "drag " + onto, "release" }; }
-
 	static readonly string[] CutAndPick = { "tap Grass02", "wait 8", "tap UI_DropPlant", "wait 6", "tap Resin", "wait 6",
 		"tap UI_DropResin", "wait 5" };
 
@@ -26,13 +23,13 @@ public class Stage10Stage11Tests
 		Assert.True(Shows("UI_Bucket"));
 		game.Do(CutAndPick);
 		Assert.True(Shows("UI_Plant") && Shows("UI_Resin"));
-		game.Do(Drop("UI_Plant", "UI_Bucket"));
-		game.Do(Drop("UI_Resin", "UI_Mix1"));
+		game.Drop("UI_Plant", "UI_Bucket");
+		game.Drop("UI_Resin", "UI_Mix1");
 		Assert.True(Shows("UI_Mix2") && !Shows("UI_Mix1") && !Shows("UI_Bucket"));
-		game.Do(Drop("UI_Mix2", "Rock"));
+		game.Drop("UI_Mix2", "Rock");
 		game.Do("wait 2", "tap Bucket_Fine", "wait 6");
 		Assert.True(Shows("UI_BucketFine"));
-		game.Do(Drop("UI_BucketFine", "Taoist Fairy 2"));
+		game.Drop("UI_BucketFine", "Taoist Fairy 2");
 		game.Do("wait 1");
 		Assert.True(Shows("Talk_TaoistFairy") && Shows("Talk_E_TaoistText3"));
 		game.Do("tap Talk_TaoistTouch", "tap Talk_OnuleTouch", "tap Talk_TaoistTouch", "wait 3");
@@ -53,9 +50,9 @@ public class Stage10Stage11Tests
 		game.Do(CutAndPick);
 		Vector3 plant = Game.Get("UI_Plant").transform.position;
 		Vector3 resin = Game.Get("UI_Resin").transform.position;
-		game.Do(Drop("UI_Plant", "UI_Resin"));
-		game.Do(Drop("UI_Resin", "OnuleBox"));
-		game.Do(Drop("UI_Resin", "Rock"));
+		game.Drop("UI_Plant", "UI_Resin");
+		game.Drop("UI_Resin", "OnuleBox");
+		game.Drop("UI_Resin", "Rock");
 		Assert.Equal(new Vector3(plant.x, -2.205f, -25f), Game.Get("UI_Plant").transform.position);
 		Assert.Equal(new Vector3(resin.x, -2.205f, -25f), Game.Get("UI_Resin").transform.position);
 		Assert.True(Game.Get("UI_Plant").collider.enabled && Game.Get("UI_Resin").collider.enabled);
@@ -100,14 +97,14 @@ public class Stage10Stage11Tests
 		Assert.True(Shows("Guard_Hand") || Shows("Guard_Hand2") || Shows("Guard_Point"));
 		game.Do("wait 3", "tap MiniGameStarter", "wait 6");
 		Assert.True(Camera.main.orthographicSize < 4f);
-		game.Do(Drop("UI_Hammer", "Stone"));
+		game.Drop("UI_Hammer", "Stone");
 		game.Do("wait 2");
 		Assert.True(Shows("Block04") && !Shows("Stone"));
 		Vector3 start = Game.Get("Block01").transform.position;
-		game.Do(Drop("Block01", "LocationBlock02"));
+		game.Drop("Block01", "LocationBlock02");
 		Assert.Equal(start, Game.Get("Block01").transform.position);
 		for (int i = 1; i <= 8; i++)
-			game.Do(Drop("Block0" + i, "LocationBlock0" + i));
+			game.Drop("Block0" + i, "LocationBlock0" + i);
 		Assert.Equal(Game.Get("LocationBlock05").transform.position, Game.Get("Block05").transform.position);
 		game.Do("wait 4");
 		Assert.Equal(5f, Camera.main.orthographicSize, 3);
@@ -124,7 +121,7 @@ public class Stage10Stage11Tests
 	{
 		Game game = Stage11Puzzle();
 		Vector3 hammer = Game.Get("UI_Hammer").transform.position;
-		game.Do(Drop("UI_Hammer", "Block01"));
+		game.Drop("UI_Hammer", "Block01");
 		Assert.Equal(new Vector3(hammer.x, -2.205f, -25f), Game.Get("UI_Hammer").transform.position);
 		Assert.True(Shows("Stone") && Shows("UI_Hammer"));
 		Assert.False(Game.Get("Block04").collider.enabled);
@@ -137,15 +134,15 @@ public class Stage10Stage11Tests
 	{
 		Game game = new Game("Stage11");
 		game.Do("wait 0.5");
-		game.Do(Drop("UI_Weather_Icon_Sub2", "UI_Weather_Main"));
+		game.Drop("UI_Weather_Icon_Sub2", "UI_Weather_Main");
 		Assert.Equal("wether_rain_367x174", Picture("UI_Weather_Main"));
 		Assert.True(Game.Get("Rain").particleEmitter.emit);
 		Assert.Contains("weather_rainy", AudioSource.clipsPlayedAtPoint);
 		Vector3 snow = Game.Get("UI_Weather_Icon_Sub3").transform.position;
-		game.Do(Drop("UI_Weather_Icon_Sub3", "Gate"));
+		game.Drop("UI_Weather_Icon_Sub3", "Gate");
 		Assert.Equal("wether_rain_367x174", Picture("UI_Weather_Main"));
 		Assert.Equal(new Vector3(snow.x, snow.y, -25.2f), Game.Get("UI_Weather_Icon_Sub3").transform.position);
-		game.Do(Drop("UI_Weather_Icon_Sub3", "UI_Weather_Main"));
+		game.Drop("UI_Weather_Icon_Sub3", "UI_Weather_Main");
 		Assert.Equal("wether_snow_367x174", Picture("UI_Weather_Main"));
 		Assert.True(Game.Get("SnowParticle").particleEmitter.emit);
 		Assert.False(Game.Get("Rain").particleEmitter.emit);
@@ -160,7 +157,7 @@ public class Stage10Stage11Tests
 		Game game = new Game("Stage10");
 		game.Do("wait 0.5");
 		Vector3 icon = Game.Get("UI_Weather_Icon_Sub2").transform.position;
-		game.Do(Drop("UI_Weather_Icon_Sub2", "UI_Weather_Main"));
+		game.Drop("UI_Weather_Icon_Sub2", "UI_Weather_Main");
 		Assert.Equal(icon, Game.Get("UI_Weather_Icon_Sub2").transform.position);
 		Assert.Null(Game.Get("UI_Weather_Main").renderer.material.mainTexture);
 		game.Do("tap UI_Weather_Main");

@@ -5,11 +5,6 @@ using Xunit;
 
 public class Stage12EpilogueTests
 {
-	static void Drop(Game game, string word, string slot)
-	{
-		game.Do("press " + word, "drag " + slot, "release");
-	}
-
 	static Game Stage12WordGame()
 	{
 		return new Game("Stage12").Do("wait 1", "tap Guard", "wait 0.5", "tap Talk_GuardTouch", "tap Talk_GuardTouch", "wait 1.5");
@@ -22,7 +17,7 @@ public class Stage12EpilogueTests
 		Assert.Equal(14, PlayerPrefs.GetInt("Stage"));
 		Assert.True(Game.Get("WordGame_Autumn").renderer.enabled);
 		foreach (string season in new[] { "Autumn", "Spring", "Summer", "Winter" })
-			Drop(game, "WordGame_" + season, "WordGame_WordSlot_" + season);
+			game.Drop("WordGame_" + season, "WordGame_WordSlot_" + season);
 		game.Do("wait 1.2");
 		Assert.False(Game.Get("WordGame_Autumn").renderer.enabled);
 		Assert.False(Game.Get("NextScene").collider.enabled);
@@ -36,11 +31,11 @@ public class Stage12EpilogueTests
 	{
 		Game game = Stage12WordGame();
 		Vector3 start = Game.Get("WordGame_SpringBox").transform.position;
-		Drop(game, "WordGame_Spring", "WordGame_WordSlot_Autumn");
+		game.Drop("WordGame_Spring", "WordGame_WordSlot_Autumn");
 		game.Do("wait 0.6");
 		Assert.Equal(start, Game.Get("WordGame_SpringBox").transform.position);
 		Assert.True(Game.Get("WordGame_Spring").collider.enabled);
-		Drop(game, "WordGame_Autumn", "WordGame_WordSlot_Autumn");
+		game.Drop("WordGame_Autumn", "WordGame_WordSlot_Autumn");
 		game.Do("wait 0.6");
 		Assert.Equal(new Vector3(2.16f, 0.58f, -29f), Game.Get("WordGame_AutumnBox").transform.position);
 		Assert.False(Game.Get("WordGame_Autumn").collider.enabled);
@@ -60,7 +55,7 @@ public class Stage12EpilogueTests
 		string[] icons = { "Cloudy", "Foggy", "Rainy", "Snowing", "Sunny", "Windy" };
 		string[] slots = { "Cloud", "Fog", "Rain", "Snow", "Sun", "Wind" };
 		for (int i = 0; i < 6; i++)
-			Drop(game, "UI_Weather_Icon_" + icons[i], "WeatherSlot_" + slots[i]);
+			game.Drop("UI_Weather_Icon_" + icons[i], "WeatherSlot_" + slots[i]);
 		Assert.Equal("wether_wind_focus", Game.Get("UI_Weather_Icon_Windy").renderer.material.mainTexture.name);
 		game.Do("wait 1.2");
 		Assert.False(Game.Get("UI_Weather_Icon_Windy").renderer.enabled);
@@ -75,12 +70,12 @@ public class Stage12EpilogueTests
 	{
 		Game game = Stage12_1WeatherGame();
 		Vector3 start = Game.Get("UI_Weather_Icon_Sunny").transform.position;
-		Drop(game, "UI_Weather_Icon_Sunny", "WeatherSlot_Rain");
+		game.Drop("UI_Weather_Icon_Sunny", "WeatherSlot_Rain");
 		Assert.Equal(start, Game.Get("UI_Weather_Icon_Sunny").transform.position);
 		Assert.True(Game.Get("UI_Weather_Icon_Sunny").collider.enabled);
 		Assert.Equal("wether_sun_nor", Game.Get("UI_Weather_Icon_Sunny").renderer.material.mainTexture.name);
 		Assert.True(Game.Get("WeatherSlot_Rain").collider.enabled);
-		Drop(game, "UI_Weather_Icon_Sunny", "WeatherSlot_Sun");
+		game.Drop("UI_Weather_Icon_Sunny", "WeatherSlot_Sun");
 		Assert.False(Game.Get("UI_Weather_Icon_Sunny").collider.enabled);
 		Assert.False(Game.Get("WeatherSlot_Sun").collider.enabled);
 	}
@@ -92,7 +87,7 @@ public class Stage12EpilogueTests
 		{
 			GameObject word = Game.Get("Word_" + i);
 			if (word.renderer.enabled && word.collider.enabled && word.transform.position.x < -2f)
-				Drop(game, "Word_" + i, "String_" + i);
+				game.Drop("Word_" + i, "String_" + i);
 		}
 		game.Do("wait 1.2");
 	}
@@ -130,12 +125,12 @@ public class Stage12EpilogueTests
 		Assert.Equal(5, shown.Count);
 		string word = "Word_" + shown[0];
 		Vector3 start = Game.Get(word).transform.position;
-		Drop(game, word, "String_" + shown[1]);
+		game.Drop(word, "String_" + shown[1]);
 		Assert.Equal(start, Game.Get(word).transform.position);
 		Assert.True(Game.Get(word).collider.enabled);
 		Assert.Equal(1, StageManager.control2);
 		game.Do("wait 0.6");
-		Drop(game, word, "String_" + shown[0]);
+		game.Drop(word, "String_" + shown[0]);
 		Assert.False(Game.Get("String_" + shown[0]).collider.enabled);
 	}
 

@@ -4,8 +4,6 @@ using static Game;
 
 public class Stage5Stage6Tests
 {
-	static void Drop(Game game, string item, string onto) { game.Do("press " + item, "drag " + onto, "release"); }
-
 	[Fact]
 	public void Stage5SprayFromBambooAndGarlicKillsTheMitesAndTheLotusOpensTheWayToStage6()
 	{
@@ -16,11 +14,11 @@ public class Stage5Stage6Tests
 		Assert.True(Shows("Talk_E_LotusText1"));
 		game.Do("tap Talk_LotusTouch", "wait 1.2");
 		Assert.True(Shows("UI_Blade"));
-		Drop(game, "UI_Blade", "OnuleBox");
+		game.Drop("UI_Blade", "OnuleBox");
 		Assert.True(Shows("Blade"));
 		game.Do("tap Bambusoideae_01", "wait 3", "tap Bambusoideae_02", "wait 3", "tap UI_Bambus_1", "wait 4", "tap UI_Bambus_2", "wait 4");
 		Assert.Equal(1, PlayerPrefs.GetInt("Item15"));
-		Drop(game, "UI_Bambusoideae_1", "UI_Bambusoideae_2");
+		game.Drop("UI_Bambusoideae_1", "UI_Bambusoideae_2");
 		Assert.Equal(1, PlayerPrefs.GetInt("Item3"));
 		Assert.True(Shows("UI_Spray"));
 		game.Do("tap UI_SmallStone2", "wait 1", "tap UI_SmallStone", "wait 11");
@@ -30,9 +28,9 @@ public class Stage5Stage6Tests
 		game.Do("tap UI_Garlic", "wait 3", "tap UI_Rope", "wait 4");
 		Assert.Equal(1, PlayerPrefs.GetInt("Item17"));
 		Assert.True(Shows("UI_RopeInv"));
-		Drop(game, "UI_GarlicInv", "UI_SmallStoneInv");
-		Drop(game, "UI_Spray", "UI_GarlicJuice");
-		Drop(game, "UI_SprayFull", "OnuleBox");
+		game.Drop("UI_GarlicInv", "UI_SmallStoneInv");
+		game.Drop("UI_Spray", "UI_GarlicJuice");
+		game.Drop("UI_SprayFull", "OnuleBox");
 		Assert.True(Stage5Interect._sprayEquip);
 		game.Do("tap Acari01", "wait 5.5", "tap Acari02", "wait 2.5", "tap Acari03", "wait 5.5");
 		Assert.Equal(3, Stage5Interect._acariKillCnt);
@@ -71,9 +69,9 @@ public class Stage5Stage6Tests
 		Assert.Equal("ReturnMoveArea", Game.Get("OnuleBox").animation.lastClip);
 		game.Do("send OnuleBox PlayIdle", "tap HolyTree_Linen_Left", "wait 1", "tap UI_Linen", "wait 3");
 		Assert.True(Shows("UI_LinenInv"));
-		Drop(game, "UI_Rope", "UI_LinenInv");
+		game.Drop("UI_Rope", "UI_LinenInv");
 		Assert.Equal(1, PlayerPrefs.GetInt("Item13"));
-		Drop(game, "UI_Snowshose", "OnuleBox");
+		game.Drop("UI_Snowshose", "OnuleBox");
 		Assert.True(Shows("SnowShoes"));
 		game.Do("tap MudMoveArea", "wait 3");
 		Assert.Equal("MudAreaMoveTrue", Game.Get("OnuleBox").animation.lastClip);
@@ -89,7 +87,7 @@ public class Stage5Stage6Tests
 		Game game = new Game("Stage6");
 		game.Do("wait 0.1");
 		float slot = Game.Get("UI_Rope").transform.position.x;
-		Drop(game, "UI_Rope", "OnuleBox");
+		game.Drop("UI_Rope", "OnuleBox");
 		Assert.True(Game.Get("UI_Rope").collider.enabled);
 		Assert.Equal(slot, Game.Get("UI_Rope").transform.position.x);
 		Assert.False(Shows("UI_Snowshose"));
