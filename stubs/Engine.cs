@@ -46,7 +46,7 @@ namespace UnityEngine
 				Output(line);
 		}
 
-		/// <summary>Empties the scene, the clock, input, saved keys and everything recorded.</summary>
+		/// <summary>Empties the scene, the clock, input, saved keys, loaded assets and everything recorded.</summary>
 		public static void Reset()
 		{
 			Clear();
@@ -56,6 +56,7 @@ namespace UnityEngine
 			SetPointer(Vector3.zero, false, false, false);
 			Input.escapeDown = false;
 			PlayerPrefs.DeleteAll();
+			Resources.loaded.Clear();
 			Application.quitRequested = false;
 			Application.loadedLevelName = null;
 			Application.openedURLs.Clear();

@@ -101,7 +101,7 @@ namespace UnityEngine
 	/// <summary>Loads placeholder assets from the Resources folder beside the program, one shared asset per path.</summary>
 	public static class Resources
 	{
-		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+		internal static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 
 		public static string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
 

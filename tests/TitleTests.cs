@@ -54,7 +54,6 @@ public class TitleTests
 	public void SavedMapOpensTheReachedEntriesClosesAndLoadsTheChosenStage()
 	{
 		Game game = Title("Stage=3");
-		((Material)Resources.Load("Texture/Talkimg/Japan/Talk_Japan")).mainTexture = null;
 		game.Do("wait 1.1", "tap Saved", "wait 1.2");
 		Assert.True(Takes("Map") && Shows("Map_Exit"));
 		Assert.True(Takes("Stage1") && Takes("Stage4") && Shows("Stage4_Unlock"));
