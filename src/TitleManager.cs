@@ -373,9 +373,8 @@ public class TitleManager : MonoBehaviour
         _mapExit.collider.enabled = false;
         StartCoroutine(MapAni2());
 
-        // The first 16 entries have both their collider and unlock marker switched off. The 17th
-        // entry's collider is handled on its own below.
-        for (int i = 0; i < 16; i++)
+        // All 17 entries have both their collider and unlock marker switched off.
+        for (int i = 0; i < 17; i++)
         {
             _stage[i].collider.enabled = false;
             _stageUnlock[i].renderer.enabled = false;

@@ -69,6 +69,13 @@ public class TitleTests
 		Assert.Equal("Stage3", game.Scene);
 		Assert.Equal("J6J17_Stage3", TalkPicture("Texture/Talkimg/Japan/Talk_Japan"));
 		Assert.Equal("C6C17_Stage3", TalkPicture("Texture/Talkimg/China/Talk_China"));
+
+		game = Title("Stage=16");
+		game.Do("wait 1.1", "tap Saved", "wait 1.2");
+		Assert.True(Shows("Stage17_Unlock"));
+		game.Do("tap Map_Exit", "wait 1.2");
+		for (int i = 1; i <= 17; i++)
+			Assert.False(Shows("Stage" + i + "_Unlock"));
 	}
 
 	[Fact]
