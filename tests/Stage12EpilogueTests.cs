@@ -31,6 +31,11 @@ public class Stage12EpilogueTests
 	{
 		Game game = Stage12WordGame();
 		Vector3 start = Game.Get("WordGame_SpringBox").transform.position;
+		game.Do("press WordGame_Spring", "drag WordGame_WordSlot_Winter");
+		Vector3 slot = Game.Get("WordGame_WordSlot_Winter").transform.position;
+		Assert.Equal(new Vector3(slot.x - 0.5f, slot.y + 0.3f, -30), Game.Get("WordGame_SpringBox").transform.position);
+		game.Do("release", "wait 0.6");
+		Assert.Equal(start, Game.Get("WordGame_SpringBox").transform.position);
 		game.Drop("WordGame_Spring", "WordGame_WordSlot_Autumn");
 		game.Do("wait 0.6");
 		Assert.Equal(start, Game.Get("WordGame_SpringBox").transform.position);

@@ -60,6 +60,9 @@ public class Stage7Stage9Tests
 		Game game = new Game("Stage8").Do("wait 0.1");
 		Assert.Equal(8, PlayerPrefs.GetInt("Stage"));
 		Assert.True(Game.Get("Talk_Onule").renderer.enabled);
+		// The talk's dim plate holds a tap on the field.
+		game.Do("tap Crab", "wait 1.5");
+		Assert.Equal(0, PlayerPrefs.GetInt("Item5"));
 		game.Do("tap Talk_OnuleTouch", "tap Talk_DragonTouch", "tap Talk_DragonTouch", "wait 1.5",
 			"tap Crab", "wait 1.5", "tap SeaShell", "wait 1.5", "tap TrumpetShell2", "wait 1.5",
 			"tap StarFish", "wait 4", "tap HermitCrab", "wait 4", "tap TrumpetShell1", "wait 4");

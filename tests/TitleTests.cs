@@ -34,6 +34,8 @@ public class TitleTests
 		Assert.False(Shows("SaveWarningYes"));
 		game.Do("wait 1", "tap New Game");
 		Assert.True(Shows("SaveWarningYes") && Shows("SaveWarningText_E") && Takes("AlphaBlackBG70Per"));
+		game.Do("tap Saved", "wait 1.5");
+		Assert.False(Shows("Map_Exit"));
 		game.Do("tap SaveWarningNo");
 		Assert.False(Shows("SaveWarningYes") || Shows("SaveWarningText_E") || Takes("AlphaBlackBG70Per"));
 		Assert.Equal(3, PlayerPrefs.GetInt("Stage"));

@@ -61,10 +61,39 @@ public static partial class SceneTable
 	/// <summary>The hidden talk overlay (dim plate and text plate), the exclamation mark and the loading picture.</summary>
 	static void TalkOverlay()
 	{
-		Hidden("AlphaBlackBG70Per");
-		Hidden("UI_TextBG");
+		DimPlate();
+		TalkPart("UI_TextBG");
 		Hidden("Loading");
 		Obj("Exclamation mark");
+	}
+
+	/// <summary>The dim plate "AlphaBlackBG70Per", hidden. Shown, it spans the screen at z -27.9, where the options and
+	/// the collection put it too: in front of the field, the hero and the inventory, behind the talk's own parts.</summary>
+	static GameObject DimPlate()
+	{
+		return Span(Hidden("AlphaBlackBG70Per"), -27.9f);
+	}
+
+	/// <summary>A part of a talk (its text plate, a speaker, a touch area or a line), hidden, in front of the dim plate.</summary>
+	static GameObject TalkPart(string name)
+	{
+		return Depth(Hidden(name), -29);
+	}
+
+	/// <summary>Lays the object over the whole screen at that depth: it takes every tap that nothing in front of it takes.</summary>
+	static GameObject Span(GameObject go, float z)
+	{
+		go.transform.position = new Vector3(0, 0, z);
+		go.transform.localScale = new Vector3(1000, 1000, 1);
+		return go;
+	}
+
+	/// <summary>Moves the object (and its children) to that depth, keeping its spot.</summary>
+	static GameObject Depth(GameObject go, float z)
+	{
+		Vector3 p = go.transform.position;
+		go.transform.position = new Vector3(p.x, p.y, z);
+		return go;
 	}
 
 	/// <summary>Hidden talk lines Talk_{,E_,J_,C_}NAME1..count, one set for each saved language.</summary>
@@ -72,14 +101,14 @@ public static partial class SceneTable
 	{
 		foreach (string language in new[] { "E_", "", "J_", "C_" })
 			for (int i = 1; i <= count; i++)
-				Hidden("Talk_" + language + name + i);
+				TalkPart("Talk_" + language + name + i);
 	}
 
 	/// <summary>A speaker's talk portrait, its touch area and its lines in every language ("Talk_[E_|J_|C_]NameTextN"), all hidden.</summary>
 	static void HiddenTalk(string speaker, int lines)
 	{
-		Hidden("Talk_" + speaker);
-		Hidden("Talk_" + speaker + "Touch");
+		TalkPart("Talk_" + speaker);
+		TalkPart("Talk_" + speaker + "Touch");
 		HiddenTalkTexts(speaker + "Text", lines);
 	}
 
@@ -95,7 +124,7 @@ public static partial class SceneTable
 	static void TwoSpeakerTalk(string bubble1, string touch1, string text1, int lines1, string bubble2, string touch2, string text2, int lines2)
 	{
 		foreach (string name in new[] { bubble1, touch1, bubble2, touch2 })
-			Hidden("Talk_" + name);
+			TalkPart("Talk_" + name);
 		HiddenTalkTexts(text1 + "Text", lines1);
 		HiddenTalkTexts(text2 + "Text", lines2);
 	}

@@ -14,7 +14,7 @@ public static partial class SceneTable
 		// Their colliders are switched on only by CollisonObj, which nothing calls: they start enabled, as in the scene.
 		stage.Resin = Obj("Resin");
 		stage.Grass2 = Obj("Grass02");
-		stage._uiTextBG = Hidden("UI_TextBG");
+		stage._uiTextBG = TalkPart("UI_TextBG");
 		StageUI();
 		// After StageManager, whose Awake sets the StageInfo that UI_ItemSelect2.Awake reads.
 		Add<UI_ItemSelect2>("ItemSelect").OnuleBox = hero;
@@ -44,7 +44,8 @@ public static partial class SceneTable
 		Hidden("MapleLeaf").AddComponent<MapleLeaf>();
 		Obj("Rock");
 		Obj("Exclamation mark");
-		foreach (string name in new[] { "AlphaBlackBG70Per", "Loading", "ArrowLeft", "NextScene" })
+		DimPlate();
+		foreach (string name in new[] { "Loading", "ArrowLeft", "NextScene" })
 			Hidden(name);
 		TwoSpeakerTalk("TaoistFairy", "TaoistTouch", "Taoist", 4, "Onule", "OnuleTouch", "Onule", 4);
 	}

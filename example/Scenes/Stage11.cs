@@ -51,8 +51,9 @@ public static partial class SceneTable
 
 		Obj("UI_Manual");
 		Obj("Exclamation mark");
-		foreach (string name in new[] { "UI_TextBG", "AlphaBlackBG70Per", "Loading" })
-			Hidden(name);
+		DimPlate();
+		TalkPart("UI_TextBG");
+		Hidden("Loading");
 		TwoSpeakerTalk("Guard", "GuardTouch", "Guard", 4, "Onule", "OnuleTouch", "Onule", 1);
 	}
 }

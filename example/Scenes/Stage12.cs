@@ -14,12 +14,14 @@ public static partial class SceneTable
 		stage.LeafParticle = Obj("LeafParticle");
 		stage.SnowParticle = Obj("SnowParticle");
 		WordGame game = box.AddComponent<WordGame>();
-		game.BG = Hidden("WordGame_BG");
-		game.Black = Hidden("WordGame_Black");
-		game.Autumn = Hidden("WordGame_WordSlot_Autumn");
-		game.Spring = Hidden("WordGame_WordSlot_Spring");
-		game.Summer = Hidden("WordGame_WordSlot_Summer");
-		game.Winter = Hidden("WordGame_WordSlot_Winter");
+		// The game's dim plate and board span the screen in front of the field, the slots in front of them (a word
+		// dropped on one sits at z -29, a dragged one at -30).
+		game.Black = Span(Hidden("WordGame_Black"), -27);
+		game.BG = Span(Hidden("WordGame_BG"), -27.5f);
+		game.Autumn = Depth(Hidden("WordGame_WordSlot_Autumn"), -28);
+		game.Spring = Depth(Hidden("WordGame_WordSlot_Spring"), -28);
+		game.Summer = Depth(Hidden("WordGame_WordSlot_Summer"), -28);
+		game.Winter = Depth(Hidden("WordGame_WordSlot_Winter"), -28);
 		game.Autumn_Word = SeasonWord("Autumn");
 		game.Spring_Word = SeasonWord("Spring");
 		game.Summer_Word = SeasonWord("Summer");
@@ -29,15 +31,15 @@ public static partial class SceneTable
 		Hidden("NextScene");
 		Hidden("ArrowDown");
 		TalkOverlay();
-		Hidden("Talk_Guard");
-		Hidden("Talk_GuardTouch");
-		HiddenTalkTexts("GuardText", 3);
+		HiddenTalk("Guard", 3);
 	}
 
-	/// <summary>A season word "WordGame_NAME" inside its empty box "WordGame_NAMEBox" (the box the game moves), both hidden.</summary>
+	/// <summary>A season word "WordGame_NAME" inside its empty box "WordGame_NAMEBox" (the box the game moves), both hidden, in front of the slots.</summary>
 	static GameObject SeasonWord(string season)
 	{
-		GameObject word = Child(Hidden("WordGame_" + season + "Box"), "WordGame_" + season);
+		GameObject box = Hidden("WordGame_" + season + "Box");
+		GameObject word = Child(box, "WordGame_" + season);
+		Depth(box, -29);
 		return Hidden(word.name);
 	}
 }

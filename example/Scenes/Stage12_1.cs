@@ -14,12 +14,14 @@ public static partial class SceneTable
 		TalkOverlay();
 		game.BG = Hidden("WeatherWordGame_BG");
 		game.AlphaBlackBG = Obj("AlphaBlackBG70Per");
-		game.Icon_Cloudy = Hidden("UI_Weather_Icon_Cloudy");
-		game.Icon_Windy = Hidden("UI_Weather_Icon_Windy");
-		game.Icon_Rainy = Hidden("UI_Weather_Icon_Rainy");
-		game.Icon_Sunny = Hidden("UI_Weather_Icon_Sunny");
-		game.Icon_Foggy = Hidden("UI_Weather_Icon_Foggy");
-		game.Icon_Snowing = Hidden("UI_Weather_Icon_Snowing");
+		// The dim plate is the game's backdrop: the slots lie in front of it, the icons in front of them (an icon
+		// dropped on its slot sits at z -31.1, a dragged one at -32).
+		game.Icon_Cloudy = Depth(Hidden("UI_Weather_Icon_Cloudy"), -31);
+		game.Icon_Windy = Depth(Hidden("UI_Weather_Icon_Windy"), -31);
+		game.Icon_Rainy = Depth(Hidden("UI_Weather_Icon_Rainy"), -31);
+		game.Icon_Sunny = Depth(Hidden("UI_Weather_Icon_Sunny"), -31);
+		game.Icon_Foggy = Depth(Hidden("UI_Weather_Icon_Foggy"), -31);
+		game.Icon_Snowing = Depth(Hidden("UI_Weather_Icon_Snowing"), -31);
 		game.Text_Cloudy = Hidden("WeatherText_Cloudy");
 		game.Text_Windy = Hidden("WeatherText_Windy");
 		game.Text_Rainy = Hidden("WeatherText_Rainy");
@@ -27,12 +29,10 @@ public static partial class SceneTable
 		game.Text_Foggy = Hidden("WeatherText_Foggy");
 		game.Text_Snowing = Hidden("WeatherText_Snowing");
 		foreach (string slot in new[] { "Cloud", "Fog", "Rain", "Snow", "Sun", "Wind" })
-			Hidden("WeatherSlot_" + slot);
+			Depth(Hidden("WeatherSlot_" + slot), -30);
 		Obj("Guard");
 		Hidden("NextScene");
 		Hidden("ArrowDown");
-		Hidden("Talk_Guard");
-		Hidden("Talk_GuardTouch");
-		HiddenTalkTexts("GuardText", 2);
+		HiddenTalk("Guard", 2);
 	}
 }

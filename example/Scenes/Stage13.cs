@@ -32,8 +32,8 @@ public static partial class SceneTable
 		}
 		foreach (string speaker in new[] { "Voice", "Onule", "Mother", "Father" })
 		{
-			Hidden("Talk_" + speaker);
-			Hidden("Talk_" + speaker + "Touch");
+			TalkPart("Talk_" + speaker);
+			TalkPart("Talk_" + speaker + "Touch");
 		}
 		HiddenTalkTexts("VoiceText", 3);
 		HiddenTalkTexts("OnuleText", 2);

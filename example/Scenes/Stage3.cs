@@ -64,10 +64,10 @@ public static partial class SceneTable
 		Hidden("ArrowDown");
 
 		// The talk: dim plate, text plate (a tap on it closes the talk), the two speakers' boxes and touch areas.
-		Hidden("AlphaBlackBG70Per");
-		Hidden("UI_TextBG");
-		foreach (string box in new[] { "Talk_Onule", "Talk_OnuleTouch", "Talk_JangSang", "Talk_JangSangTouch" })
-			Hidden(box);
+		DimPlate();
+		TalkPart("UI_TextBG");
+		HiddenTalk("Onule", 4);
+		HiddenTalk("JangSang", 8);
 		Hidden("Loading");
 		Add<SnailScript>("Stage3_SnailBox", "Stage3_SnailBox");
 		Obj("Stage3_Snail", "Stage3_Snail");

@@ -55,8 +55,10 @@ public static partial class SceneTable
 
 		Obj("Fireworks");
 		Obj("Exclamation mark");
-		foreach (string name in new[] { "ArrowRight2", "NextScene", "UI_TextBG", "AlphaBlackBG70Per", "Loading" })
+		foreach (string name in new[] { "ArrowRight2", "NextScene", "Loading" })
 			Hidden(name);
+		DimPlate();
+		TalkPart("UI_TextBG");
 		TwoSpeakerTalk("Lotus", "LotusTouch", "Lotus", 4, "Onule", "OnuleTouch", "Onule", 4);
 	}
 

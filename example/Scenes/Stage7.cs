@@ -71,8 +71,8 @@ public static partial class SceneTable
 		Hidden("UI_SaddleInv");
 
 		Hidden("ArrowDown");
-		Hidden("UI_TextBG");
-		Hidden("AlphaBlackBG70Per");
+		TalkPart("UI_TextBG");
+		DimPlate();
 		Hidden("Loading");
 		HiddenTalk("Dragon", 5);
 		HiddenTalk("Onule", 2);

@@ -23,8 +23,8 @@ public static partial class SceneTable
 		Hidden("ArrowLeft");
 		Obj("MoveArea");
 		Obj("MoveArea2");
-		Hidden("UI_TextBG");
-		Hidden("AlphaBlackBG70Per");
+		TalkPart("UI_TextBG");
+		DimPlate();
 		Hidden("Loading");
 		HiddenTalk("Dragon", 2);
 		HiddenTalk("Onule", 1);

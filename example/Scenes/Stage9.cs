@@ -33,8 +33,8 @@ public static partial class SceneTable
 		Hidden("UI_SnowMan");
 		Obj("MoveArea");
 		Obj("SnowParticle");
-		Hidden("UI_TextBG");
-		Hidden("AlphaBlackBG70Per");
+		TalkPart("UI_TextBG");
+		DimPlate();
 		Hidden("Loading");
 		HiddenTalk("Neili", 6);
 		HiddenTalk("Onule", 5);

@@ -14,12 +14,11 @@ public static partial class SceneTable
 		Add<SpotLight01>("SpotLight");
 		Add<SpotLight02>("SpotLight2");
 		Options();
-		foreach (string name in new[] { "UI_TextBG", "AlphaBlackBG70Per", "Talk_GrandMother", "Talk_GrandMotherTouch",
-			"UI_Manual1", "UI_Manual2", "GrandMother", "GrandMother_idle", "GrandMother_Shadow", "Crane", "Crane_Shadow",
+		DimPlate();
+		TalkPart("UI_TextBG");
+		HiddenTalk("GrandMother", 5);
+		foreach (string name in new[] { "UI_Manual1", "UI_Manual2", "GrandMother", "GrandMother_idle", "GrandMother_Shadow", "Crane", "Crane_Shadow",
 			"Exclamation mark", "ArrowDown", "NextScene", "Loading", "LogoBlack" })
 			Hidden(name);
-		foreach (string language in new[] { "E_", "", "J_", "C_" })
-			for (int line = 1; line <= 5; line++)
-				Hidden("Talk_" + language + "GrandMotherText" + line);
 	}
 }

@@ -14,7 +14,7 @@ public static partial class SceneTable
 		Obj("LogoBlack");
 		TalkOverlay();
 		foreach (string speaker in new[] { "Onule", "Father", "Dragon", "Lotus" })
-			Hidden("Talk_" + speaker + "Touch");
+			TalkPart("Talk_" + speaker + "Touch");
 		HiddenTalkTexts("OnuleText", 7);
 		HiddenTalkTexts("FatherText", 2);
 		HiddenTalkTexts("DragonText", 1);

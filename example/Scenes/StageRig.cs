@@ -47,7 +47,8 @@ public static partial class SceneTable
 	static StageOption Options()
 	{
 		StageOption option = Add<StageOption>("UI_OptionTabBox");
-		option.OptionBG = Hidden("UI_OptionBG");
+		// The panel lies in front of the dim plate that ShowOptionMenu shows at z -27.9.
+		option.OptionBG = Depth(Hidden("UI_OptionBG"), -28);
 		option.MusicOn = Child(option.OptionBG, "UI_Option_Music_On");
 		option.MusicOff = Child(option.OptionBG, "UI_Option_Music_Off");
 		option.SoundOn = Child(option.OptionBG, "UI_Option_Sound_On");

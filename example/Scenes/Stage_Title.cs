@@ -21,17 +21,20 @@ public static partial class SceneTable
 		Obj("PrivacyPolicy");
 		Hidden("Logo");
 		Hidden("LogoBlack");
-		Hidden("AlphaBlackBG70Per").transform.localScale = new Vector3(1000, 1000, 1);
-		Hidden("Loading");
+		// The dim plate and the loading picture span the screen in front of the buttons; the warning lies in front of
+		// the plate, the loading picture in front of all.
+		DimPlate();
+		Span(Hidden("Loading"), -31);
 		foreach (string name in new[] { "SaveWarningBG", "SaveWarningYes", "SaveWarningNo", "SaveWarningText", "SaveWarningText_E" })
 			Depth(Hidden(name), -30);
 
-		// The map fades in from clear; its entries take taps only once opened, their unlock marks show only then.
-		FadedOut("Map");
-		Hidden("Map_Exit");
+		// The map fades in from clear over the whole screen, in front of the buttons, its own buttons in front of it;
+		// its entries take taps only once opened, their unlock marks show only then.
+		Span(FadedOut("Map"), -1);
+		Depth(Hidden("Map_Exit"), -2);
 		for (int i = 1; i <= 17; i++)
 		{
-			Obj("Stage" + i).collider.enabled = false;
+			Depth(Obj("Stage" + i), -2).collider.enabled = false;
 			Obj("Stage" + i + "_Unlock").renderer.enabled = false;
 		}
 
@@ -80,14 +83,6 @@ public static partial class SceneTable
 	{
 		GameObject go = Transparent(name);
 		go.collider.enabled = false;
-		return go;
-	}
-
-	/// <summary>Moves the object (and its children) to that depth, keeping its spot.</summary>
-	static GameObject Depth(GameObject go, float z)
-	{
-		Vector3 p = go.transform.position;
-		go.transform.position = new Vector3(p.x, p.y, z);
 		return go;
 	}
 }
