@@ -45,7 +45,8 @@ public class Stage3Stage4Tests
 		Assert.Equal(3, PlayerPrefs.GetInt("Stage"));
 		game.Do(FirstTalk);
 		Assert.True(Vector2.Distance(new Vector2(1.108693f, -0.5269907f), Game.Get("Goat").transform.position) < 0.1f);
-		Assert.True(Shows("Talk_JangSang"));
+		Assert.True(Shows("Talk_JangSang") && Shows("Talk_E_JangSangText4"));
+		Assert.False(Shows("Talk_J_JangSangText4"));
 		game.Do("tap Talk_JangSangTouch", "tap Talk_OnuleTouch", "tap Bag", "press UI_Blade", "drag OnuleBox", "release");
 		Assert.True(Jangsang._talkAfter && Jangsang._bladeEquip);
 		for (int i = 1; i <= 3; i++)

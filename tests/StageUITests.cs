@@ -32,6 +32,29 @@ public class StageUITests
 	}
 
 	[Fact]
+	public void CollectionOpensFromTheOptionTabWithTheCollectedItemsAndClosesBackToTheStage()
+	{
+		Game game = new Game("Stage3");
+		PlayerPrefs.SetInt("Item6", 1);
+		PlayerPrefs.SetInt("Language", 1);
+		game.Player.Start("Stage3");
+		Assert.False(Shows("Collection_6") || Game.Get("Collection_Close").collider.enabled);
+		game.Do("wait 1", "tap UI_OptionPrev", "wait 1", "tap UI_OptionBox", "wait 1");
+		Assert.True(Shows("Collection_6") && Game.Get("Collection_6").collider.enabled);
+		Assert.False(Shows("Collection_2") || Game.Get("Collection_2").collider.enabled);
+		game.Do("tap Collection_2");
+		Assert.False(Shows("Item_Info"));
+		game.Do("tap Collection_6");
+		Assert.Equal("img_6", Picture("Item_Info"));
+		Assert.Equal("itxt_06", Picture("Item_InfoText"));
+		game.Do("tap ItemInfo_Close", "tap Collection_Close", "wait 0.5");
+		Assert.False(Shows("Collection_Inv") || Shows("Collection_6") || Game.Get("AlphaBlackBG70Per").collider.enabled);
+		game.Do("tap JangSang", "wait 2.5");
+		Assert.True(Shows("UI_TextBG"));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void OptionsMuteMusicAndSoundTheNextSceneStartsMutedAndExitGoesToTheTitle()
 	{
 		Game game = new Game("Stage1");

@@ -63,7 +63,7 @@ public static partial class SceneTable
 			At(Hidden(icons[i]), -4.2f - i, -2.205f, -25);
 		Hidden("ArrowDown");
 
-		// The talk: dim plate, text plate (a tap on it closes the talk), the two speakers' boxes and touch areas.
+		// The talk: dim plate, text plate (a tap on it closes the talk), the two speakers' boxes, touch areas and lines.
 		DimPlate();
 		TalkPart("UI_TextBG");
 		HiddenTalk("Onule", 4);

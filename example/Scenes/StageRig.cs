@@ -77,7 +77,7 @@ public static partial class SceneTable
 		Add<UI_Hint>("UI_Hint", "Hint");
 		HintPopUp();
 		Options();
-		Add<CollectionManager>("Collection_Inv");
+		Collection();
 		WeatherControl weather = Add<WeatherControl>("UI_Weather");
 		weather.MainWeather = Obj("UI_Weather_Main");
 		// The icons are named as WeatherControl's drag compares them; the main icon is "UI_Weather_Icon_Sub6".

@@ -67,7 +67,8 @@ public static partial class SceneTable
 		Depth(FadedOut("Credit"), -6);
 	}
 
-	/// <summary>The item collection on "Collection_Inv": the grid, its twenty slots and the detail panel, all hidden.</summary>
+	/// <summary>The item collection on "Collection_Inv" (the title's and each stage's): the grid, its twenty slots and the
+	/// detail panel, all hidden.</summary>
 	static void Collection()
 	{
 		Depth(Hidden("Collection_Inv"), -28.4f).AddComponent<CollectionManager>();
