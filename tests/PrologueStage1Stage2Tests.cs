@@ -114,6 +114,10 @@ public class PrologueStage1Stage2Tests
 		game.Do("wait 3");
 		Assert.True(Vector2.Distance(hero.position, ground) <= 0.1f);
 		Assert.Equal("idle_001", Game.Get("Onule").animation.lastClip);
+		// Stage5's ground too (StageManager walks on the tag "MoveArea").
+		game = new Game("Stage5");
+		game.Do("wait 0.1", "tap MoveArea", "wait 2");
+		Assert.True(Vector2.Distance(Game.Get("OnuleBox").transform.position, Game.Get("MoveArea").transform.position) <= 0.1f);
 	}
 
 	[Fact]
