@@ -65,6 +65,11 @@ public class PrologueStage1Stage2Tests
 		Assert.False(Shows("Goggle"));
 		Assert.True(Game.Get("UI_Goggle").collider.enabled);
 		Assert.Equal(slot.x, Game.Get("UI_Goggle").transform.position.x);
+		// Where the hidden grave lies the drop lands on the ground, and the goggles go back to the same slot.
+		Vector3 back = Game.Get("UI_Goggle").transform.position;
+		game.Drop("UI_Goggle", "Stage1_DustGrave");
+		Assert.True(Game.Get("UI_Goggle").collider.enabled);
+		Assert.Equal(back, Game.Get("UI_Goggle").transform.position);
 	}
 
 	[Fact]

@@ -14,8 +14,8 @@ public static partial class SceneTable
 			Obj(name);
 		Obj("MoveArea2").collider.enabled = false;
 		Hidden("ArrowDown");
-		// Open ground in front of the hero.
-		Obj("Stage2_MoveArea", "Stage2_MoveArea").transform.position = new Vector3(1, -3.2f, 0);
+		// The ground (StageManager switches on its tag; on layers 1 and 2 a tap on it brings the hero back), behind all of the field as Stage3's.
+		Ground("Stage2_MoveArea", 0.3f, -1.9f, 9.4f, 3.6f, "Stage2_MoveArea");
 		Hidden("Loading");
 	}
 }
