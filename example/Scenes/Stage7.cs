@@ -23,8 +23,11 @@ public static partial class SceneTable
 		Add<DragonIdle>("Dragon");
 		Hidden("Dragon_Hit");
 		Hidden("ClimbArea");
-		Obj("MoveArea", "MoveArea");
-		Obj("MoveArea2");
+		// The grounds halve Stage3's band behind the field (the code walks on both alike; the climb turns both off and on):
+		// MoveArea (its tag walks the hero) the left half, with the dragon's spot;
+		Ground("MoveArea", -2.05f, -1.9f, 4.7f, 3.6f, "MoveArea");
+		// MoveArea2 (by name) the right half, with the saddle's and the climb's spots.
+		Ground("MoveArea2", 2.65f, -1.9f, 4.7f, 3.6f);
 
 		// The bandits: the hunter's shot, laugh and reload loop, and the two that laugh with him.
 		Bandit_Hunter_LOL hunter = Add<Bandit_Hunter_LOL>("Bandit_Hunter_LOL");
