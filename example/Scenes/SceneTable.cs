@@ -100,11 +100,11 @@ public static partial class SceneTable
 		HiddenTalkTexts(text2 + "Text", lines2);
 	}
 
-	/// <summary>A ground the hero walks on: a box at x, y, width by height, behind everything on the field (z 5), with the tag if one is given.</summary>
-	static GameObject Ground(string name, float x, float y, float width, float height, string tag = null)
+	/// <summary>A ground the hero walks on: a box at x, y, z (behind everything on the field), width by height, with the tag if one is given.</summary>
+	static GameObject Ground(string name, float x, float y, float z, float width, float height, string tag = null)
 	{
 		GameObject go = Obj(name, tag);
-		go.transform.position = new Vector3(x, y, 5);
+		go.transform.position = new Vector3(x, y, z);
 		go.transform.localScale = new Vector3(width, height, 1);
 		return go;
 	}

@@ -24,7 +24,7 @@ public static partial class SceneTable
 		glove.AddComponent<UI_GloveDrop>();
 		glove.transform.position = new Vector3(2.58f, -1.1f, -5);
 		// The ground (StageManager switches on its tag), behind all of the field: Stage3's band, down to y -4.7 so its middle lies below right of the hero.
-		Ground("Stage1_MoveArea", 0.3f, -2.4f, 9.4f, 4.6f, "Stage1_MoveArea");
+		Ground("Stage1_MoveArea", 0.3f, -2.4f, 5, 9.4f, 4.6f, "Stage1_MoveArea");
 		Hidden("Loading");
 	}
 }

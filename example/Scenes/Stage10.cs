@@ -38,6 +38,11 @@ public static partial class SceneTable
 		Obj("UI_DropPlant").transform.position = new Vector3(1.2f, -3.3f, 0);
 		Obj("UI_DropResin").transform.position = new Vector3(3.6f, -3.3f, 0);
 		Obj("UI_HammerField").transform.position = new Vector3(-1.4f, -3.3f, 0);
+		// The grounds (by name) walk the hero alike, so each takes a third of Stage3's band behind the field, left to right:
+		// MoveArea1 with the exit's spot, MoveArea2 with the fairy's and the buckets', MoveArea3 with the grass's and the resin's.
+		Ground("MoveArea1", -2.85f, -1.9f, 5, 3.1f, 3.6f);
+		Ground("MoveArea2", 0.3f, -1.9f, 5, 3.2f, 3.6f);
+		Ground("MoveArea3", 3.45f, -1.9f, 5, 3.1f, 3.6f);
 
 		Hidden("SpotLight").AddComponent<SpotLight01>();
 		Hidden("SpotLight2").AddComponent<SpotLight02>();

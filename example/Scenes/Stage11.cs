@@ -35,7 +35,8 @@ public static partial class SceneTable
 		Obj("Stone").collider.enabled = false;
 		Obj("Stone_Shadow");
 		Hidden("MiniGameStarter");
-		Obj("MoveArea");
+		// The ground (by name) behind the field, over Stage3's band; the talks and the puzzle turn it off and on.
+		Ground("MoveArea", 0.3f, -1.9f, 5, 9.4f, 3.6f);
 		Obj("Gate");
 		Hidden("Next");
 		Hidden("ArrowDown");

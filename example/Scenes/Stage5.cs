@@ -53,7 +53,7 @@ public static partial class SceneTable
 		FieldItem("UI_Garlic", -0.5f, -2.5f);
 		FieldItem("UI_Rope", -3, -2.2f);
 		// The ground (StageManager switches on its tag "MoveArea"), behind all of the field as Stage3's: a tap on nothing else walks the hero there.
-		Ground("MoveArea", 0.3f, -1.9f, 9.4f, 3.6f, "MoveArea");
+		Ground("MoveArea", 0.3f, -1.9f, 5, 9.4f, 3.6f, "MoveArea");
 
 		Obj("Fireworks");
 		Obj("Exclamation mark");

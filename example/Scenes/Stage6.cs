@@ -29,7 +29,7 @@ public static partial class SceneTable
 
 		Obj("MudMoveArea");
 		// The ground (StageManager switches on its tag "MoveArea"), behind all of the field as Stage3's: a tap on nothing else walks the hero there.
-		Ground("MoveArea", 0.3f, -1.9f, 9.4f, 3.6f, "MoveArea");
+		Ground("MoveArea", 0.3f, -1.9f, 5, 9.4f, 3.6f, "MoveArea");
 		Hidden("MudDown");
 		Hidden("MudBubble");
 		for (int i = 1; i <= 2; i++)

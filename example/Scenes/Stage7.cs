@@ -25,9 +25,9 @@ public static partial class SceneTable
 		Hidden("ClimbArea");
 		// The grounds halve Stage3's band behind the field (the code walks on both alike; the climb turns both off and on):
 		// MoveArea (its tag walks the hero) the left half, with the dragon's spot;
-		Ground("MoveArea", -2.05f, -1.9f, 4.7f, 3.6f, "MoveArea");
+		Ground("MoveArea", -2.05f, -1.9f, 5, 4.7f, 3.6f, "MoveArea");
 		// MoveArea2 (by name) the right half, with the saddle's and the climb's spots.
-		Ground("MoveArea2", 2.65f, -1.9f, 4.7f, 3.6f);
+		Ground("MoveArea2", 2.65f, -1.9f, 5, 4.7f, 3.6f);
 
 		// The bandits: the hunter's shot, laugh and reload loop, and the two that laugh with him.
 		Bandit_Hunter_LOL hunter = Add<Bandit_Hunter_LOL>("Bandit_Hunter_LOL");

@@ -23,9 +23,9 @@ public static partial class SceneTable
 		Hidden("ArrowLeft");
 		// The grounds (by name) split Stage3's band behind the field: MoveArea walks from onuleCheck 1, as the starfish's
 		// walk does, so it takes the right part (x -0.6..5), with the starfish's spot;
-		Ground("MoveArea", 2.2f, -1.9f, 5.6f, 3.6f);
+		Ground("MoveArea", 2.2f, -1.9f, 5, 5.6f, 3.6f);
 		// MoveArea2 only at onuleCheck 2, as the hermit crab's and trumpet shell's walks: the left part, with their spots.
-		Ground("MoveArea2", -2.5f, -1.9f, 3.8f, 3.6f);
+		Ground("MoveArea2", -2.5f, -1.9f, 5, 3.8f, 3.6f);
 		Hidden("UI_TextBG");
 		Hidden("AlphaBlackBG70Per");
 		Hidden("Loading");

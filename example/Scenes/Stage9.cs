@@ -31,7 +31,9 @@ public static partial class SceneTable
 		Hidden("UI_Shuttle");
 		Add<SnowMan>("SnowMan");
 		Hidden("UI_SnowMan");
-		Obj("MoveArea");
+		// The ground (by name) over Stage3's band, behind the field and the card game's cards (z 9, shadows 9.5 in CardGameManager):
+		// it walks the hero with the snowshoes on, else he refuses.
+		Ground("MoveArea", 0.3f, -1.9f, 10, 9.4f, 3.6f);
 		Obj("SnowParticle");
 		Hidden("UI_TextBG");
 		Hidden("AlphaBlackBG70Per");
