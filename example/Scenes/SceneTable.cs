@@ -100,7 +100,7 @@ public static partial class SceneTable
 		HiddenTalkTexts(text2 + "Text", lines2);
 	}
 
-	/// <summary>A ground the hero walks on: a box at x, y, z (behind everything on the field), width by height, with the tag if one is given.</summary>
+	/// <summary>A ground the hero walks on: a box at x, y, z behind the field, width by height, with the tag if one is given.</summary>
 	static GameObject Ground(string name, float x, float y, float z, float width, float height, string tag = null)
 	{
 		GameObject go = Obj(name, tag);

@@ -18,12 +18,12 @@ public static partial class SceneTable
 		foreach (string twister in new[] { "Stage1_SubTwister", "Stage1_TwisterShadow", "Stage1_SubTwister2", "Stage1_SubTwister3" })
 			Add<TwisterAlphaChange>(twister, twister);
 		Hidden("Stage1_DustGrave", "Stage1_DustGrave").AddComponent<DustGraveScript>();
-		// The grave lies on the field, on the ground: under the arrow's grave spot (Stage1_Onule_Interect), above the dig spot.
+		// The grave lies on the field: below the arrow's grave spot (Stage1_Onule_Interect), above the hero's dig spot.
 		Obj("Stage1_DustGrave").transform.position = new Vector3(2.15f, -0.6f, 0);
 		GameObject glove = Hidden("UI_Glove", "UI_Glove");
 		glove.AddComponent<UI_GloveDrop>();
 		glove.transform.position = new Vector3(2.58f, -1.1f, -5);
-		// The ground (StageManager switches on its tag), behind all of the field: Stage3's band, down to y -4.7 so its middle lies below right of the hero.
+		// The ground (its tag walks the hero) behind the field: Stage3's band down to y -4.7, its middle below right of the hero.
 		Ground("Stage1_MoveArea", 0.3f, -2.4f, 5, 9.4f, 4.6f, "Stage1_MoveArea");
 		Hidden("Loading");
 	}

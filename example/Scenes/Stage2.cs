@@ -14,7 +14,7 @@ public static partial class SceneTable
 			Obj(name);
 		Obj("MoveArea2").collider.enabled = false;
 		Hidden("ArrowDown");
-		// The ground (StageManager switches on its tag; on layers 1 and 2 a tap on it brings the hero back), behind all of the field as Stage3's.
+		// The ground (its tag walks the hero, or back from layers 1 and 2) behind the field, over Stage3's band.
 		Ground("Stage2_MoveArea", 0.3f, -1.9f, 5, 9.4f, 3.6f, "Stage2_MoveArea");
 		Hidden("Loading");
 	}

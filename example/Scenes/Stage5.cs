@@ -52,7 +52,7 @@ public static partial class SceneTable
 		FieldItem("UI_SmallStone", 2, -1.5f);
 		FieldItem("UI_Garlic", -0.5f, -2.5f);
 		FieldItem("UI_Rope", -3, -2.2f);
-		// The ground (StageManager switches on its tag "MoveArea"), behind all of the field as Stage3's: a tap on nothing else walks the hero there.
+		// The ground (its tag "MoveArea" walks the hero) behind the field, over Stage3's band.
 		Ground("MoveArea", 0.3f, -1.9f, 5, 9.4f, 3.6f, "MoveArea");
 
 		Obj("Fireworks");

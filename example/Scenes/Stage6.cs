@@ -28,7 +28,7 @@ public static partial class SceneTable
 		FieldItem("UI_Linen", 1, -2.5f);
 
 		Obj("MudMoveArea");
-		// The ground (StageManager switches on its tag "MoveArea"), behind all of the field as Stage3's: a tap on nothing else walks the hero there.
+		// The ground (its tag "MoveArea" walks the hero) behind the field, over Stage3's band.
 		Ground("MoveArea", 0.3f, -1.9f, 5, 9.4f, 3.6f, "MoveArea");
 		Hidden("MudDown");
 		Hidden("MudBubble");
