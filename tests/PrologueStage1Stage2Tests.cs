@@ -65,6 +65,11 @@ public class PrologueStage1Stage2Tests
 		Assert.False(Shows("Goggle"));
 		Assert.True(Game.Get("UI_Goggle").collider.enabled);
 		Assert.Equal(slot.x, Game.Get("UI_Goggle").transform.position.x);
+		// Where the hidden grave lies the drop lands on the ground, and the goggles go back to the same slot.
+		Vector3 back = Game.Get("UI_Goggle").transform.position;
+		game.Drop("UI_Goggle", "Stage1_DustGrave");
+		Assert.True(Game.Get("UI_Goggle").collider.enabled);
+		Assert.Equal(back, Game.Get("UI_Goggle").transform.position);
 	}
 
 	[Fact]
@@ -114,6 +119,10 @@ public class PrologueStage1Stage2Tests
 		game.Do("wait 3");
 		Assert.True(Vector2.Distance(hero.position, ground) <= 0.1f);
 		Assert.Equal("idle_001", Game.Get("Onule").animation.lastClip);
+		// Stage5's ground too (StageManager walks on the tag "MoveArea").
+		game = new Game("Stage5");
+		game.Do("wait 0.1", "tap MoveArea", "wait 2");
+		Assert.True(Vector2.Distance(Game.Get("OnuleBox").transform.position, Game.Get("MoveArea").transform.position) <= 0.1f);
 	}
 
 	[Fact]

@@ -128,4 +128,13 @@ public static partial class SceneTable
 		HiddenTalkTexts(text1 + "Text", lines1);
 		HiddenTalkTexts(text2 + "Text", lines2);
 	}
+
+	/// <summary>A ground the hero walks on: a box at x, y, z behind the field, width by height, with the tag if one is given.</summary>
+	static GameObject Ground(string name, float x, float y, float z, float width, float height, string tag = null)
+	{
+		GameObject go = Obj(name, tag);
+		go.transform.position = new Vector3(x, y, z);
+		go.transform.localScale = new Vector3(width, height, 1);
+		return go;
+	}
 }

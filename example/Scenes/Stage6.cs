@@ -28,6 +28,8 @@ public static partial class SceneTable
 		FieldItem("UI_Linen", 1, -2.5f);
 
 		Obj("MudMoveArea");
+		// The ground (its tag "MoveArea" walks the hero) behind the field, over Stage3's band.
+		Ground("MoveArea", 0.3f, -1.9f, 5, 9.4f, 3.6f, "MoveArea");
 		Hidden("MudDown");
 		Hidden("MudBubble");
 		for (int i = 1; i <= 2; i++)
