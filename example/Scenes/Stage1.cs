@@ -17,9 +17,10 @@ public static partial class SceneTable
 		Add<TwisterHitArea>("Stage1_TwisterEventTriger", "Stage1_TwisterEventTriger");
 		foreach (string twister in new[] { "Stage1_SubTwister", "Stage1_TwisterShadow", "Stage1_SubTwister2", "Stage1_SubTwister3" })
 			Add<TwisterAlphaChange>(twister, twister);
-		Hidden("Stage1_DustGrave", "Stage1_DustGrave").AddComponent<DustGraveScript>();
 		// The grave lies on the field: below the arrow's grave spot (Stage1_Onule_Interect), above the hero's dig spot.
-		Obj("Stage1_DustGrave").transform.position = new Vector3(2.15f, -0.6f, 0);
+		GameObject grave = Hidden("Stage1_DustGrave", "Stage1_DustGrave");
+		grave.AddComponent<DustGraveScript>();
+		grave.transform.position = new Vector3(2.15f, -0.6f, 0);
 		GameObject glove = Hidden("UI_Glove", "UI_Glove");
 		glove.AddComponent<UI_GloveDrop>();
 		glove.transform.position = new Vector3(2.58f, -1.1f, -5);

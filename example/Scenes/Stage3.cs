@@ -48,8 +48,7 @@ public static partial class SceneTable
 		At(Hidden("UI_DropPumpkin02"), -0.015f, -0.9f, -1);
 
 		// The ground the hero walks on, behind everything on the field: a tap on nothing else there walks him to it.
-		GameObject ground = At(Obj("Stage3_MoveArea", "Stage3_MoveArea"), 0.3f, -1.9f, 5);
-		ground.transform.localScale = new Vector3(9.4f, 3.6f, 1);
+		Ground("Stage3_MoveArea", 0.3f, -1.9f, 5, 9.4f, 3.6f, "Stage3_MoveArea");
 
 		// The exit, shown after the second leaf.
 		Hidden("ArrowRight");

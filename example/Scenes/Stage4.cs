@@ -35,7 +35,7 @@ public static partial class SceneTable
 		At(Obj("MoveAreaEvent", "MoveAreaEvent"), -0.6f, -0.4f, 0);
 		Hidden("Loading");
 		// The ground the hero walks on, behind everything on the field: a tap on nothing else there walks him to it.
-		At(Obj("MoveArea", "MoveArea"), 0.3f, -1.9f, 5).transform.localScale = new Vector3(9.4f, 3.6f, 1);
+		Ground("MoveArea", 0.3f, -1.9f, 5, 9.4f, 3.6f, "MoveArea");
 
 		// Inventory icons: the glove and the two pumpkin leaves from the start; the needle, the leaf mix and the hat
 		// appear when picked up or combined.
