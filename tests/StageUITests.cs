@@ -57,9 +57,10 @@ public class StageUITests
 	[Fact]
 	public void OptionsMuteMusicAndSoundTheNextSceneStartsMutedAndExitGoesToTheTitle()
 	{
-		Game game = new Game("Stage1");
+		// Stage3 and Stage5 lay the dim plate that the panel is shown with; the panel's buttons lie in front of it.
+		Game game = new Game("Stage3");
 		game.Do("wait 1", "tap UI_Option");
-		Assert.True(Shows("UI_OptionBG") && Shows("UI_Option_Music_Off") && Shows("UI_OptionResume"));
+		Assert.True(Shows("UI_OptionBG") && Shows("UI_Option_Music_Off") && Shows("UI_OptionResume") && Shows("AlphaBlackBG70Per"));
 		game.Do("tap UI_Option_Music_Off");
 		Assert.Equal(1, PlayerPrefs.GetInt("Music"));
 		Assert.Equal(0f, Game.Get("BGM").audio.volume);
@@ -71,10 +72,12 @@ public class StageUITests
 		Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
 		Assert.Equal("btn_off_focus", Picture("UI_Option_Sound_Off"));
 		Assert.Equal("btn_on_nor", Picture("UI_Option_Sound_On"));
-		Assert.False(Shows("UI_OptionBG") || Shows("UI_OptionResume"));
+		Assert.False(Shows("UI_OptionBG") || Shows("UI_OptionResume") || Shows("AlphaBlackBG70Per"));
+		game.Do("tap JangSang", "wait 2.5");
+		Assert.True(Shows("UI_TextBG"));
 		Assert.Empty(Engine.Errors);
 
-		game.Player.Start("Stage2");
+		game.Player.Start("Stage5");
 		game.Do("wait 1");
 		Assert.Equal(0f, Game.Get("BGM").audio.volume);
 		Assert.Equal("btn_off_focus", Picture("UI_Option_Music_Off"));

@@ -47,14 +47,15 @@ public static partial class SceneTable
 	static StageOption Options()
 	{
 		StageOption option = Add<StageOption>("UI_OptionTabBox");
-		// The panel lies in front of the dim plate that ShowOptionMenu shows at z -27.9.
-		option.OptionBG = Depth(Hidden("UI_OptionBG"), -28);
+		option.OptionBG = Hidden("UI_OptionBG");
 		option.MusicOn = Child(option.OptionBG, "UI_Option_Music_On");
 		option.MusicOff = Child(option.OptionBG, "UI_Option_Music_Off");
 		option.SoundOn = Child(option.OptionBG, "UI_Option_Sound_On");
 		option.SoundOff = Child(option.OptionBG, "UI_Option_Sound_Off");
 		option.Exit = Child(option.OptionBG, "UI_OptionExit");
 		option.Resume = Child(option.OptionBG, "UI_OptionResume");
+		// The panel, carrying its six buttons, lies in front of the dim plate that ShowOptionMenu shows at z -27.9.
+		Depth(option.OptionBG, -28);
 		option.OptionTab = Obj("UI_OptionTab");
 		option.OptionBtn = Obj("UI_Option");
 		option.OptionBox = Obj("UI_OptionBox");
