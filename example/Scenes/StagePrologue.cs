@@ -14,6 +14,7 @@ public static partial class SceneTable
 		Add<SpotLight01>("SpotLight");
 		Add<SpotLight02>("SpotLight2");
 		Options();
+		Collection();
 		DimPlate();
 		TalkPart("UI_TextBG");
 		HiddenTalk("GrandMother", 5);
