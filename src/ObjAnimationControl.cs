@@ -52,9 +52,8 @@ public class ObjAnimationControl : MonoBehaviour {
 	
 
 
-		// GetMouseButton is true on every frame the button is held, so a drag keeps re-aiming the
-		// walk target each frame.
-		if (Input.GetMouseButton (0)) {
+		// Only the press is handled, so a tap held over several frames sends CallAnimation once.
+		if (Input.GetMouseButtonDown (0)) {
 
 			_OnMouseDown (Input.mousePosition);
 		}
@@ -83,8 +82,7 @@ public class ObjAnimationControl : MonoBehaviour {
 		
 
 		
-		// When the ray misses, hit and OnuleMovePosition keep their previous values and the switch
-		// below acts on the old target.
+		// When the ray misses, Raycast clears hit: the press does nothing and any walk stops.
 		if (Physics.Raycast (ray,out hit, float.PositiveInfinity)) {
 			// With z of 0, ScreenToWorldPoint gives the point on the camera plane; only x and y
 			// are used for the walk.
@@ -93,7 +91,10 @@ public class ObjAnimationControl : MonoBehaviour {
 
 		}	
 
-
+		if (hit.transform == null) {
+			MoveState = false;
+			return;
+		}
 	
 		switch(hit.transform.tag){
 			
@@ -243,9 +244,9 @@ public class ObjAnimationControl : MonoBehaviour {
 
 			
 			
-			// At 60 fps one step is about 0.33 units, larger than the 0.1 stop radius, so arrival
-			// can overshoot slightly.
-			transform.Translate (new Vector3 (resultMovePos.x * Time.deltaTime * 20.0f , resultMovePos.y * Time.deltaTime * 20.0f, 0.0f), Space.World);
+			// At 60 fps one step is about 0.33 units, larger than the 0.1 stop radius, so the last
+			// step ends on the target instead of passing it.
+			transform.position = Vector3.MoveTowards (transform.position, new Vector3 (OnuleMovePosition.x, OnuleMovePosition.y, transform.position.z), Time.deltaTime * 20.0f);
 
 
 

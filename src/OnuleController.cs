@@ -857,8 +857,7 @@ public class OnuleController : MonoBehaviour {
                 break;
 
                 case 6:
-                    // This checks this object's own name, not the clicked object's name.
-                    if(transform.name == "MudMoveArea") {
+                    if(StageManager.hit.transform.name == "MudMoveArea") {
                         transform.SendMessage("CallStopFootStep", SendMessageOptions.DontRequireReceiver);
                     }
 

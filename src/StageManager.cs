@@ -116,12 +116,11 @@ public class StageManager : MonoBehaviour
 			
 			if (OnuleController.playerControl == 3)
 			{
+				// With 3 the player's control is locked, so the tap is not cast at all.
+				return;
 			}	
 			else
 			{
-				// The ray is only rebuilt when playerControl is not 3; with 3 the ray from the
-				// previous tap is reused, so the raycast below hits whatever the last tap aimed
-				// at, or misses if no tap has built a ray yet.
 				ray = subCamera.camera.ScreenPointToRay(mousePos) ;
 
 				
@@ -1004,9 +1003,8 @@ public class StageManager : MonoBehaviour
 			//스테이지 7.
 			else if(Stage == 7)
 			{
-				// With playerControl 1, Stage 7 casts the ray again; this only changes hit when
-				// the first ray was skipped because playerControl was 3, and even then hit keeps
-				// its old target if the new ray misses.
+				// With playerControl 1, Stage 7 casts the same ray again, which gives the same
+				// hit.
 				if(OnuleController.playerControl == 1)
 				{
 					ray = subCamera.camera.ScreenPointToRay(mousePos);

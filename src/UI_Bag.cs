@@ -29,6 +29,7 @@ public class UI_Bag : MonoBehaviour {
 			StartCoroutine(BagClose ());// Model Run Animation
 			click = false;
 		}
+		inven = click;
 	}
 
 	IEnumerator BagOpen()
@@ -66,15 +67,14 @@ public class UI_Bag : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Has its own inven flag that isn't shared with click; it resets click so the next
-	/// CallAnimation opens the bag.
+	/// Toggles the inventory as CallAnimation does; inven and click are kept in step, so either
+	/// call closes what the other opened.
 	/// </summary>
 	void HintClick()
 	{
 		if(Input.GetMouseButtonUp(0))
 		{
 			_bag.transform.localScale = new Vector3(1,1,1);
-			click = false;
 			if(inven)
 			{
 				inven = false;
@@ -85,6 +85,7 @@ public class UI_Bag : MonoBehaviour {
 				inven = true;
 				_inven.SendMessage ("InvenUp", SendMessageOptions.DontRequireReceiver);
 			}
+			click = inven;
 		}
 		else
 		{

@@ -75,6 +75,11 @@ public class UI_ItemSelect : MonoBehaviour {
 	/// </summary>
 	int _selectedItem;
 	
+	/// <summary>
+	/// What the press that picked the icon hit: the icon itself.
+	/// </summary>
+	RaycastHit _pressHit;
+	
 	void Awake() {
 		// The flag is static, so it keeps its value across scene loads. Clearing it here makes
 		// every load of this scene start with the blade unequipped.
@@ -163,14 +168,18 @@ public class UI_ItemSelect : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Decides what the release did. It acts only when the ray hits some collider. The held icon's
-	/// own collider was turned off on press, so the ray reports what lies under the icon rather
-	/// than the icon itself.
+	/// Decides what the release did. The held icon's own collider was turned off on press, so the
+	/// ray reports what lies under the icon rather than the icon itself.
 	/// </summary>
 	void ClickMouseUp() {
 		ray = Camera.mainCamera.ScreenPointToRay(Input.mousePosition);
 		Debug.DrawRay(ray.origin, ray.direction * 60, Color.green, 5);
-		if(Physics.Raycast(ray, out hit, Mathf.Infinity)) {
+		if(Physics.Raycast(ray, out hit, Mathf.Infinity) || _selectedItem != 0) {
+			// A release over nothing counts as a drop on the held icon itself, which puts it back
+			// in its slot.
+			if(hit.transform == null) {
+				hit = _pressHit;
+			}
 			_screenPos = Camera.mainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0.0f));
 			
 			// ----------------------------- Onule Body & Not Onule Box ------------------------------------ //
@@ -504,6 +513,12 @@ public class UI_ItemSelect : MonoBehaviour {
 					}
 				break;
 				
+				case 20:
+					_uiBucket.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
+					_uiBucket.collider.enabled = true;
+					_uiBucket.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/bucket_break_nor") as Texture2D;
+				break;
+				
 				case 21:
 					// ------ User in Game scene, Success ------ //
 					if(hit.transform.name == "Neili_Cry") {
@@ -686,6 +701,12 @@ public class UI_ItemSelect : MonoBehaviour {
 					_uiSaddleInv.transform.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/saddle_nor") as Texture2D;
 				break;
 				
+				case 20:
+					_uiBucket.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
+					_uiBucket.collider.enabled = true;
+					_uiBucket.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/bucket_break_nor") as Texture2D;
+				break;
+				
 				case 21:
 					_uiShuttleInv.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
 					_uiShuttleInv.collider.enabled = true;
@@ -693,8 +714,7 @@ public class UI_ItemSelect : MonoBehaviour {
 				break;
 				}
 			}
-			// Clears the selection only when the release ray hit something. A release over empty
-			// space leaves _selectedItem as it was.
+			// Every release that ends a drag clears the selection.
 			_selectedItem = 0;
 		}
 	}
@@ -788,6 +808,10 @@ public class UI_ItemSelect : MonoBehaviour {
 				_uiSaddleInv.transform.position = new Vector3(_screenPos.x - 0.5f, _screenPos.y + 0.4f, -26);
 			break;
 			
+			case 20:
+				_uiBucket.transform.position = new Vector3(_screenPos.x - 0.5f, _screenPos.y + 0.4f, -26);
+			break;
+			
 			case 21:
 				_uiShuttleInv.transform.position = new Vector3(_screenPos.x - 0.5f, _screenPos.y + 0.4f, -26);
 			break;
@@ -803,6 +827,7 @@ public class UI_ItemSelect : MonoBehaviour {
 	void ClickMouseDown() {
 		ray = Camera.mainCamera.ScreenPointToRay(Input.mousePosition);
 		if(Physics.Raycast(ray, out hit, Mathf.Infinity)) {
+			_pressHit = hit;
 			if(hit.transform.tag == "UI_Goggle" && StageManager.StageInfo == 1) {
 				// The slot position is saved so that a failed drop can put the icon back at the
 				// same x.
@@ -861,7 +886,7 @@ public class UI_ItemSelect : MonoBehaviour {
 				_uiItemPos = _uiGoggle.transform.position;
 				_selectedItem = 1;
 				_uiGoggle.transform.collider.enabled = false;
-				_uiGoggle.transform.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/glove_focus") as Texture2D;
+				_uiGoggle.transform.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/goggle_focus") as Texture2D;
 			}
 			else if(hit.transform.tag == "UI_Blade" && StageManager.StageInfo == 5) {
 				_uiItemPos = _uiBlade.transform.position;

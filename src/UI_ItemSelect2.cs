@@ -18,6 +18,8 @@ public class UI_ItemSelect2 : MonoBehaviour
 	/// BucketFine, 9 Hammer. Any other value leaves every switch without effect.
 	/// </summary>
 	private int _selectedItem;      // 선택한 아이템 번호 (0: 없음, 1: 눈, 2: 칼)
+	// What the press that picked the item hit: the item itself.
+	private RaycastHit _pressHit;
 
 	public GameObject OnuleBox;
 	private GameObject _particleItemEquip;
@@ -135,8 +137,8 @@ public class UI_ItemSelect2 : MonoBehaviour
 
 	/// <summary>
 	/// Release resolves the drag. The ray comes from the main camera here, unlike the sub camera
-	/// used on press. If the ray hits nothing, _selectedItem is not cleared and the item stays
-	/// where it was dropped.
+	/// used on press. A release over nothing counts as a drop on the held item itself, which puts
+	/// it back in its slot.
 	/// </summary>
 	void ClickMouseUp()
 	{
@@ -145,8 +147,10 @@ public class UI_ItemSelect2 : MonoBehaviour
 		// Debugging용 Ray 확인
 		Debug.DrawRay(ray.origin, ray.direction * 60.0f, Color.green, 5.0f);
 
-		if (Physics.Raycast(ray, out hit, Mathf.Infinity))
+		if (Physics.Raycast(ray, out hit, Mathf.Infinity) || _selectedItem != 0)
 		{
+			if (hit.transform == null)
+				hit = _pressHit;
 			Debug.Log(hit.transform.name);
 
 			_screenPos = Camera.mainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0));
@@ -359,8 +363,8 @@ public class UI_ItemSelect2 : MonoBehaviour
 
 				}
 			}
-			// Cleared after every release that hits something, so the next drag starts with
-			// nothing selected.
+			// Cleared after every release that ends a drag, so the next drag starts with nothing
+			// selected.
 			_selectedItem = 0;
 		}
 	}
@@ -420,6 +424,7 @@ public class UI_ItemSelect2 : MonoBehaviour
 
 		if (Physics.Raycast(ray, out hit, Mathf.Infinity))
 		{
+			_pressHit = hit;
 			_screenPos = Camera.mainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0));
 
 			if (hit.transform.name == "UI_Goggle")
