@@ -28,6 +28,9 @@ public class Bell : MonoBehaviour {
 	/// fall.
 	/// </summary>
 	void CallBellDrop(){
+		// A shake still running from a recent hit is stopped, so it does not redraw the bell
+		// during the fall.
+		StopAllCoroutines();
 		transform.collider.enabled = false;
 		bell04.renderer.enabled = false;
 		transform.renderer.enabled = true;

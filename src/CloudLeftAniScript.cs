@@ -14,8 +14,7 @@ public class CloudLeftAniScript : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Steps through five frames in 0.2 UV steps, about 0.255 s each; setting i to 0 then the
-	/// increment restart at frame 1, so frame 0 appears only once.
+	/// Steps through five frames in 0.2 UV steps, about 0.255 s each, and loops from frame 0.
 	/// </summary>
 	private IEnumerator CloudLeftAni()
 	{
@@ -25,7 +24,7 @@ public class CloudLeftAniScript : MonoBehaviour
             yield return new WaitForSeconds(51f / 200f);
 			if(i == 4)
 				{
-					i = 0;
+					i = -1;
 				}
 		}
 	}

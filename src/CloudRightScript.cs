@@ -38,9 +38,8 @@ public class CloudRightScript : MonoBehaviour
 			}
 			if(i == 4)
 			{
-				// Resetting to 0 before the increment makes later cycles start at frame 1, so the
-				// first frame shows only on the first pass.
-				i = 0;
+				// -1, so the increment starts the next cycle at frame 0.
+				i = -1;
 			}
 		}
 	}

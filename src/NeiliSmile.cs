@@ -16,6 +16,8 @@ public class NeiliSmile : MonoBehaviour {
 	}
 	
 	void CallAnimation(){
+		// A smile already playing, or its loop, is stopped so only one loop sets the texture.
+		StopAllCoroutines();
 		StartCoroutine(NeiliSmileAni());
 	}
 	

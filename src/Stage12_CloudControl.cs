@@ -28,12 +28,12 @@ void Update ()
 
 void Cloud01Move()
 {
-	// Distance and movement use only x and y; z stays -10 from the start and end vectors.
+	// Distance uses only x and y; the move keeps z at -10 from the start and end vectors.
 	if(Vector2.Distance(_cloud01EndPos,_cloud01.transform.position) > 0.1f)
 	{
 		// Speed is one unit per second, using smoothDeltaTime to damp frame spikes.
 		_cloud01.transform.position 
-		= Vector2.MoveTowards(_cloud01.transform.position,_cloud01EndPos,Time.smoothDeltaTime);
+		= Vector3.MoveTowards(_cloud01.transform.position,_cloud01EndPos,Time.smoothDeltaTime);
 	}
 	else if(Vector2.Distance(_cloud01EndPos,_cloud01.transform.position) <= 0.1f)
 	{
@@ -48,7 +48,7 @@ void Cloud02Move()
 	if(Vector2.Distance(_cloud02EndPos,_cloud02.transform.position) > 0.1f)
 	{
 		_cloud02.transform.position 
-		= Vector2.MoveTowards(_cloud02.transform.position,_cloud02EndPos,Time.smoothDeltaTime);
+		= Vector3.MoveTowards(_cloud02.transform.position,_cloud02EndPos,Time.smoothDeltaTime);
 	}
 	else if(Vector2.Distance(_cloud02EndPos,_cloud02.transform.position) <= 0.1f)
 	{

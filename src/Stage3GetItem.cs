@@ -42,6 +42,11 @@ public class Stage3GetItem : MonoBehaviour
 	private int _selectedItem;
 	
 	/// <summary>
+	/// What the press that picked the item hit: the item itself.
+	/// </summary>
+	private RaycastHit _pressHit;
+	
+	/// <summary>
 	/// Fixed inventory row height; every item that snaps back lands at its saved x with this y and
 	/// z -25.
 	/// </summary>
@@ -98,8 +103,8 @@ public class Stage3GetItem : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Resolves a drop. Any hit ends the drag and clears _selectedItem; a release that hits no
-	/// collider leaves the item where it was dragged and still selected.
+	/// Resolves a drop. Any hit ends the drag and clears _selectedItem; a release over nothing
+	/// counts as a drop on the held item itself, which puts it back in its slot.
 	/// </summary>
 	void ClickMouseUp () // 마우스 땠을 때
 	{
@@ -107,8 +112,12 @@ public class Stage3GetItem : MonoBehaviour
 		ray = Camera.mainCamera.ScreenPointToRay(Input.mousePosition);
 		Debug.DrawRay(ray.origin, ray.direction * 60, Color.green, 5);
 		
-		if(Physics.Raycast(ray, out hit, float.PositiveInfinity))
+		if(Physics.Raycast(ray, out hit, float.PositiveInfinity) || _selectedItem != 0)
 		{
+			if(hit.transform == null)
+			{
+				hit = _pressHit;
+			}
 			_screenPos = Camera.mainCamera.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 0));
 			
 			// A drop on the inventory box itself always returns the item to its slot, see the
@@ -322,8 +331,8 @@ public class Stage3GetItem : MonoBehaviour
 					break;
 				}
 			}
-			// Cleared after any hit so a later drag frame cannot move an item that was already
-			// placed or used.
+			// Cleared after any release that ends a drag so a later drag frame cannot move an item
+			// that was already placed or used.
 			_selectedItem = 0;
 		}
 	}
@@ -374,6 +383,7 @@ public class Stage3GetItem : MonoBehaviour
 		
 		if(Physics.Raycast (ray, out hit, Mathf.Infinity))
 		{
+			_pressHit = hit;
 			_screenPos = Camera.mainCamera.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 0));
 			
 			// 만약 1번 포션을 눌렀다면

@@ -154,8 +154,8 @@ public class Stage5Interect : MonoBehaviour
             Exclamation.renderer.enabled = false;
         }
 
-        // Player input is switched off for the whole talk and is only restored by the dialogue's
-        // own closing path.
+        // The tap latch is released so the talk's own taps reach StageManager's raycast, which
+        // Stage5TalkControl reads; the dim plate shown above takes the taps meant for the field.
         OnuleController.playerControl = 0;
         StageManager.control = 0;
     }

@@ -271,6 +271,8 @@ public class Stage6Interact : MonoBehaviour {
 
 	void CallMudDownAni()
 	{
+		// Stops the snowshoe walk's sound loop too, so the footsteps do not start again in the mud.
+		StopAllCoroutines ();
 		transform.audio.Stop ();
 		SoundController.PlaySound (SoundController.MudSound);
 		StartCoroutine(MudDownAni ());

@@ -169,8 +169,6 @@ public class Stage8Interaction : MonoBehaviour {
 		SoundController.PlaySound(SoundController.ItemGet);
 		yield return new WaitForSeconds(0.7f);
 		Onule.animation.CrossFade("idle_001");
-		// Every gather counts, including taps on out-of-order items that stay on screen.
-		_getState++;
 		
 		switch(StageManager.hit.transform.name)
 		{
@@ -237,6 +235,16 @@ public class Stage8Interaction : MonoBehaviour {
 				StageManager.hit.transform.collider.enabled = false;
 				ShadowTrumpet2.renderer.enabled = false;
 		break;
+		}
+		
+		// Only a gathered item counts; one that is not allowed yet stays and takes a tap again.
+		if(StageManager.hit.transform.renderer.enabled)
+		{
+			StageManager.hit.transform.collider.enabled = true;
+		}
+		else
+		{
+			_getState++;
 		}
 		
 		// Three gathers unlock the second group; six open the exit arrow.

@@ -85,8 +85,9 @@ public class Stage9Interaction : MonoBehaviour
      }
 
     /// <summary>
-    /// Locks player and stage input, then shows the dimmed background and starts the talk for the
-    /// current _cardGameState2. The state itself is not changed here.
+    /// Releases the tap latch so the talk's taps reach StageManager's raycast, shows the dimmed
+    /// background (which takes the taps meant for the field) and starts the talk for the current
+    /// _cardGameState2. The state itself is not changed here.
     /// </summary>
     void UITextBGOn()           								// 상호작용 클릭할 때마다 텍스트배경 생성
     {

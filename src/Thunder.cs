@@ -57,7 +57,7 @@ public class Thunder : MonoBehaviour {
 		// The textures are assigned while the bolts are still hidden and are set again when they
 		// first appear.
 		_thunder.renderer.material.mainTexture = Resources.Load("Texture/Stage8/Thunder/9_1")	as Texture2D;
-		_thunder.renderer.material.mainTexture = Resources.Load("Texture/Stage8/Thunder/9_2")	as Texture2D;	
+		_thunder2.renderer.material.mainTexture = Resources.Load("Texture/Stage8/Thunder/9_2")	as Texture2D;	
 		
 		_thunderCloud.renderer.enabled = true;
 		_thunderCloud2.renderer.enabled = true;

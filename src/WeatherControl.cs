@@ -178,7 +178,7 @@ public class WeatherControl : MonoBehaviour {
                     _selectedWeather = 6;
                     // The dragged icon's collider is turned off so the drop ray in ClickMouseUp
                     // passes through the icon and can hit the panel under it. Every path through
-                    // ClickMouseUp turns it back on, except when the drop ray hits nothing at all.
+                    // ClickMouseUp turns it back on.
                     MainIcon.collider.enabled = false;
                     break;
 
@@ -225,14 +225,14 @@ public class WeatherControl : MonoBehaviour {
 	}
     /// <summary>
     /// A release ends the drag. The result depends on whether the object under the pointer is the
-    /// main weather panel.
+    /// main weather panel; a release over nothing puts the icon back as a drop anywhere else does.
     /// </summary>
     void ClickMouseUp() {
         ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-        if (Physics.Raycast(ray, out hit, Mathf.Infinity))
+        if (Physics.Raycast(ray, out hit, Mathf.Infinity) || _selectedWeather != 0)
         {
             _screenPos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0));
-            if (hit.transform.name == "UI_Weather_Main")
+            if (hit.transform != null && hit.transform.name == "UI_Weather_Main")
             {
                 // A drop on the panel puts the dragged icon back at its start, enlarges it to 0.6
                 // with its focus picture, and sets every other icon to 0.5 with its plain picture.
@@ -437,8 +437,7 @@ public class WeatherControl : MonoBehaviour {
             }
         }
         // Reset on every release, hit or miss, so later ClickMouse frames move nothing until a new
-        // icon is picked. If the release ray hits nothing, the dragged icon stays where it was let
-        // go with its collider still off, so it can no longer be picked.
+        // icon is picked.
         _selectedWeather = 0;
 	}
     

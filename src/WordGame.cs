@@ -260,11 +260,11 @@ public class WordGame : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Shows a wrong drop for 0.5 s in the slot that was hit, then sends the word back to _wordPos.
-	/// It reads the fields hit and _wordPos only when it runs, so a new pick during the wait
-	/// changes where the word returns.
+	/// Shows a wrong drop for 0.5 s in the slot that was hit, then sends the word back to where it
+	/// was picked up, kept before the wait so a new pick meanwhile does not change it.
 	/// </summary>
 	IEnumerator WordColor (GameObject obj, GameObject objBox){
+		Vector3 wordPos = _wordPos;
 		SoundController.PlaySound (SoundController.Wrong);
 		obj.renderer.material.mainTextureOffset =  new Vector2 (0, -1f / 3f);				
 		obj.animation.Play ("WrongWord");
@@ -280,7 +280,7 @@ public class WordGame : MonoBehaviour {
 
 		yield return new WaitForSeconds (0.5f);
 		obj.renderer.material.mainTextureOffset = new Vector2 (0, 0);
-		objBox.transform.position = _wordPos;
+		objBox.transform.position = wordPos;
 		obj.collider.enabled = true;
 	}
 	

@@ -217,12 +217,12 @@ public class WordGame2 : MonoBehaviour {
     private void MouseClickUp()
     {
         ray = Camera.mainCamera.ScreenPointToRay(Input.mousePosition);
-        if (Physics.Raycast(ray, out hit, Mathf.Infinity))
+        if (Physics.Raycast(ray, out hit, Mathf.Infinity) && _selectedIcon != 0)
         {
             _screenPos = Camera.mainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0));
             // Match rule by name: "String_7" minus its 7-character prefix equals "Word_7" minus
-            // its 5-character prefix. A hit whose name is shorter than 7 characters makes
-            // Substring throw.
+            // its 5-character prefix. Only a release that ends an icon's drag gets here, while the
+            // round's icons have no colliders.
             if (hit.transform.name.Substring(7) == tempHit.transform.name.Substring(5))
             {
                 Debug.Log(hit.transform.name.Substring(7));

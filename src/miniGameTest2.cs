@@ -348,10 +348,11 @@ void MouseUp()
 			break;
 		}
 
-		// blockState counts correct drops only; completion also needs ZoomState 0, and it fires
-		// again on any later hit-registering release while both hold.
+		// blockState counts correct drops only; completion also needs ZoomState 0, so a later
+		// release completes it if the zoom was still on. It then moves past 8, so it fires once.
 		if(blockState == 8 && Stage11InterAction.ZoomState == 0)
 		{
+			blockState ++;
 			_onule.SendMessage("CameraControl2", SendMessageOptions.DontRequireReceiver);
 			OnuleController.playerControl = 0;
 			SoundController.PlaySound(SoundController.MiniGameComplete);
