@@ -169,6 +169,8 @@ public class Stage8Interaction : MonoBehaviour {
 		SoundController.PlaySound(SoundController.ItemGet);
 		yield return new WaitForSeconds(0.7f);
 		Onule.animation.CrossFade("idle_001");
+		// The collider is given back here; each case below that takes the item turns it off again.
+		StageManager.hit.transform.collider.enabled = true;
 		
 		switch(StageManager.hit.transform.name)
 		{
@@ -237,12 +239,8 @@ public class Stage8Interaction : MonoBehaviour {
 		break;
 		}
 		
-		// Only a gathered item counts; one that is not allowed yet stays and takes a tap again.
-		if(StageManager.hit.transform.renderer.enabled)
-		{
-			StageManager.hit.transform.collider.enabled = true;
-		}
-		else
+		// Only a gathered item counts; one that is not allowed yet keeps its collider for a later tap.
+		if(!StageManager.hit.transform.collider.enabled)
 		{
 			_getState++;
 		}
