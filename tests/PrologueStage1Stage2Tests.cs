@@ -70,6 +70,11 @@ public class PrologueStage1Stage2Tests
 		game.Drop("UI_Goggle", "Stage1_DustGrave");
 		Assert.True(Game.Get("UI_Goggle").collider.enabled);
 		Assert.Equal(back, Game.Get("UI_Goggle").transform.position);
+		// Let go where no collider lies (the hidden loading screen's spot, off the field): back to the slot too.
+		game.Drop("UI_Goggle", "Loading");
+		Assert.True(Game.Get("UI_Goggle").collider.enabled);
+		Assert.Equal(back, Game.Get("UI_Goggle").transform.position);
+		Assert.Equal("goggle_nor", Picture("UI_Goggle"));
 	}
 
 	[Fact]

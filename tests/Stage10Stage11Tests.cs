@@ -53,6 +53,8 @@ public class Stage10Stage11Tests
 		game.Drop("UI_Plant", "UI_Resin");
 		game.Drop("UI_Resin", "OnuleBox");
 		game.Drop("UI_Resin", "Rock");
+		// Let go where no collider lies (the hidden loading screen's spot, off the field).
+		game.Drop("UI_Plant", "Loading");
 		Assert.Equal(new Vector3(plant.x, -2.205f, -25f), Game.Get("UI_Plant").transform.position);
 		Assert.Equal(new Vector3(resin.x, -2.205f, -25f), Game.Get("UI_Resin").transform.position);
 		Assert.True(Game.Get("UI_Plant").collider.enabled && Game.Get("UI_Resin").collider.enabled);
@@ -141,6 +143,9 @@ public class Stage10Stage11Tests
 		Vector3 snow = Game.Get("UI_Weather_Icon_Sub3").transform.position;
 		game.Drop("UI_Weather_Icon_Sub3", "Gate");
 		Assert.Equal("wether_rain_367x174", Picture("UI_Weather_Main"));
+		Assert.Equal(new Vector3(snow.x, snow.y, -25.2f), Game.Get("UI_Weather_Icon_Sub3").transform.position);
+		// Let go where no collider lies (the hidden loading screen's spot): back as well, and it can be picked again.
+		game.Drop("UI_Weather_Icon_Sub3", "Loading");
 		Assert.Equal(new Vector3(snow.x, snow.y, -25.2f), Game.Get("UI_Weather_Icon_Sub3").transform.position);
 		game.Drop("UI_Weather_Icon_Sub3", "UI_Weather_Main");
 		Assert.Equal("wether_snow_367x174", Picture("UI_Weather_Main"));

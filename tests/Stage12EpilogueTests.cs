@@ -15,6 +15,10 @@ public class Stage12EpilogueTests
 	{
 		Game game = Stage12WordGame();
 		Assert.Equal(14, PlayerPrefs.GetInt("Stage"));
+		// The clouds drift at their depth.
+		Assert.Equal(-10f, Game.Get("Cloud01").transform.position.z);
+		Assert.Equal(-10f, Game.Get("Cloud02").transform.position.z);
+		Assert.True(Game.Get("Cloud01").transform.position.x < 3.877f);
 		Assert.True(Game.Get("WordGame_Autumn").renderer.enabled);
 		foreach (string season in new[] { "Autumn", "Spring", "Summer", "Winter" })
 			game.Drop("WordGame_" + season, "WordGame_WordSlot_" + season);
@@ -40,6 +44,13 @@ public class Stage12EpilogueTests
 		game.Do("wait 0.6");
 		Assert.Equal(start, Game.Get("WordGame_SpringBox").transform.position);
 		Assert.True(Game.Get("WordGame_Spring").collider.enabled);
+		// Another word picked while the wrong one still shows: each goes back to its own start.
+		Vector3 summer = Game.Get("WordGame_SummerBox").transform.position;
+		game.Drop("WordGame_Spring", "WordGame_WordSlot_Winter");
+		game.Drop("WordGame_Summer", "WordGame_WordSlot_Autumn");
+		game.Do("wait 0.6");
+		Assert.Equal(start, Game.Get("WordGame_SpringBox").transform.position);
+		Assert.Equal(summer, Game.Get("WordGame_SummerBox").transform.position);
 		game.Drop("WordGame_Autumn", "WordGame_WordSlot_Autumn");
 		game.Do("wait 0.6");
 		Assert.Equal(new Vector3(2.16f, 0.58f, -29f), Game.Get("WordGame_AutumnBox").transform.position);

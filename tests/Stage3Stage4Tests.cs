@@ -52,6 +52,11 @@ public class Stage3Stage4Tests
 		for (int i = 1; i <= 3; i++)
 			game.Do("tap BG_Grass" + i, "wait 4.5", "tap UI_DropGrass" + i, "wait 2.5");
 		Assert.True(Shows("UI_GrassInv1") && Shows("UI_GrassInv2") && Shows("UI_GrassInv3"));
+		// Let go where no collider lies (the hidden loading screen's spot): the grass goes back to its slot.
+		Vector3 grass = Game.Get("UI_GrassInv1").transform.position;
+		game.Drop("UI_GrassInv1", "Loading");
+		Assert.Equal(new Vector3(grass.x, -2.205f, -25f), Game.Get("UI_GrassInv1").transform.position);
+		Assert.True(Game.Get("UI_GrassInv1").collider.enabled);
 		game.Do("press UI_GrassInv1", "drag UI_GrassInv3", "release", "press UI_Grass+", "drag UI_GrassInv2", "release");
 		Assert.True(Shows("UI_Grass++"));
 		Assert.False(Shows("UI_GrassInv1") || Shows("UI_GrassInv2") || Shows("UI_GrassInv3") || Shows("UI_Grass+"));

@@ -82,6 +82,14 @@ public class Stage7Stage9Tests
 		Assert.Equal(0, PlayerPrefs.GetInt("Item14"));
 		Assert.True(Game.Get("StarFish").renderer.enabled);
 		Assert.False(Game.Get("ArrowLeft").collider.enabled);
+		// Tapped while the hero walks, the trumpet shell (not allowed before the starfish) draws him over but is
+		// not taken nor counted; it is gathered in its turn, and only then does the way left open.
+		game.Do("tap MoveArea", "wait 0.1", "tap TrumpetShell1", "wait 5", "tap StarFish", "wait 4", "tap HermitCrab", "wait 4");
+		Assert.Equal(0, PlayerPrefs.GetInt("Item19"));
+		Assert.False(Game.Get("ArrowLeft").collider.enabled);
+		game.Do("tap TrumpetShell1", "wait 4");
+		Assert.Equal(1, PlayerPrefs.GetInt("Item19"));
+		Assert.True(Game.Get("ArrowLeft").collider.enabled);
 	}
 
 	[Fact]

@@ -26,7 +26,9 @@ public static partial class SceneTable
 		game.Spring_Word = SeasonWord("Spring");
 		game.Summer_Word = SeasonWord("Summer");
 		game.Winter_Word = SeasonWord("Winter");
-		Add<Stage12_CloudControl>("Cloud01");
+		// The clouds start where their drift starts, at depth -10.
+		Add<Stage12_CloudControl>("Cloud01").transform.position = new Vector3(3.877f, 1.455f, -10);
+		Obj("Cloud02").transform.position = new Vector3(-17.218f, 2.937f, -10);
 		Obj("Guard");
 		Hidden("NextScene");
 		Hidden("ArrowDown");
