@@ -426,9 +426,7 @@ public class OnuleController : MonoBehaviour {
     /// </summary>
     void OnuleMove() {
 
-        int StageInfo = StageManager.StageInfo;
-
-        switch(StageInfo) {
+        switch(StageManager.StageInfo) {
             case 1:
             Stage1Pos();
             break;

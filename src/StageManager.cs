@@ -1664,7 +1664,7 @@ public class StageManager : MonoBehaviour
 			// Stage 1 shows the item's own renderer; other stages show its first child, so those
 			// items need at least one child with a renderer. Example: with the hand at (1.0, 2.0)
 			// the popup is placed at (0.8, 2.4) in Stage 1 and at (0.6, 2.4) elsewhere.
-			_item.transform.position = new Vector3(_temp.transform.position.x - 0.2f, _temp.transform.position.y + 0.4f, -20.0f);
+			_item.transform.position = new Vector3(_lastHand.transform.position.x - 0.2f, _lastHand.transform.position.y + 0.4f, -20.0f);
 			_item.renderer.enabled = true;
 			// The popup stays visible for one second; a second call inside that second moves it
 			// again, and the earlier coroutine still hides it when its own second ends.
@@ -1673,7 +1673,7 @@ public class StageManager : MonoBehaviour
 		}
 		else if (StageInfo != 1)
 		{
-			_item.transform.position = new Vector3(_temp.transform.position.x - 0.4f, _temp.transform.position.y + 0.4f, -20.0f);
+			_item.transform.position = new Vector3(_lastHand.transform.position.x - 0.4f, _lastHand.transform.position.y + 0.4f, -20.0f);
 			_item.transform.GetChild(0).renderer.enabled = true;
 			yield return new WaitForSeconds(1f);
 		 	_item.transform.GetChild(0).renderer.enabled = false;		
@@ -1684,7 +1684,7 @@ public class StageManager : MonoBehaviour
 	void CallGetParticle(Transform _hand)
 	{
 		// The hand is stored so that a later GetItemPos call can place the popup beside it.
-		_temp = _hand;
+		_lastHand = _hand;
 		StartCoroutine(GetParticle(_hand));
 	}
 	//이펙트 등장
@@ -1712,7 +1712,7 @@ public class StageManager : MonoBehaviour
 	/// Static and shared; it must name an object with a Camera component, or ray building fails.
 	/// </summary>
 	public static GameObject subCamera;
-	Transform _temp;
+	Transform _lastHand;
 	
 	GameObject _uiOptionTabBox;
 	GameObject _bag,_onule;
