@@ -15,8 +15,7 @@ public class ObjAnimationControl : MonoBehaviour {
 
 	Vector2 touchDeltaPosition;
 
-	Vector3 tempMovePos;
-	Vector3 resultMovePos;
+	Vector3 moveDirection;
 
 	Vector3 tempScale;
 	Vector3 tempScale2;
@@ -24,10 +23,10 @@ public class ObjAnimationControl : MonoBehaviour {
 	Vector3 tempPos;
 	Vector3 tempPos2;
 
-	GameObject tempObj1;
-	GameObject tempObj2;
-	GameObject tempObj3;
-	GameObject tempObj4;
+	GameObject subTwister;
+	GameObject twisterShadow;
+	GameObject subTwister2;
+	GameObject subTwister3;
 
 	GameObject tempObj5;
 	GameObject tempObj6;
@@ -40,10 +39,10 @@ public class ObjAnimationControl : MonoBehaviour {
 
 		gameObject.animation.Play("idle_001");
 
-		tempObj1 = GameObject.FindWithTag ("Stage1_SubTwister");
-		tempObj2 = GameObject.FindWithTag ("Stage1_TwisterShadow");
-		tempObj3 = GameObject.FindWithTag ("Stage1_SubTwister2");
-		tempObj4 = GameObject.FindWithTag ("Stage1_SubTwister3");
+		subTwister = GameObject.FindWithTag ("Stage1_SubTwister");
+		twisterShadow = GameObject.FindWithTag ("Stage1_TwisterShadow");
+		subTwister2 = GameObject.FindWithTag ("Stage1_SubTwister2");
+		subTwister3 = GameObject.FindWithTag ("Stage1_SubTwister3");
 
 
 	}
@@ -138,9 +137,7 @@ public class ObjAnimationControl : MonoBehaviour {
 		MoveState = true;
 		// Unit direction toward the target; the move speed below is this direction times 20 units
 		// per second.
-		tempMovePos = Vector3.Normalize (OnuleMovePosition - (Vector3)transform.position);
-
-		resultMovePos = tempMovePos;
+		moveDirection = Vector3.Normalize (OnuleMovePosition - transform.position);
 
 		
 
@@ -189,13 +186,13 @@ public class ObjAnimationControl : MonoBehaviour {
 
 
 
-		tempObj1.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
-		tempObj2.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
-		tempObj3.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
-		tempObj4.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
+		subTwister.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
+		twisterShadow.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
+		subTwister2.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
+		subTwister3.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
 
 
-		tempObj2.transform.renderer.enabled = false;
+		twisterShadow.transform.renderer.enabled = false;
 		
 
 		
@@ -222,11 +219,11 @@ public class ObjAnimationControl : MonoBehaviour {
 
 
 
-		if (resultMovePos.x < 0) {
+		if (moveDirection.x < 0) {
 			this.transform.eulerAngles = new Vector3(0,0,0);
 
 		}
-		else if(resultMovePos.x > 0){
+		else if(moveDirection.x > 0){
 
 			this.transform.eulerAngles = new Vector3(0,180,0); 
 		}
@@ -239,7 +236,7 @@ public class ObjAnimationControl : MonoBehaviour {
 		if(Vector2.Distance(OnuleMovePosition,this.transform.position) > 0.1f){
 
 
-			transform.TransformDirection(new Vector3(resultMovePos.x,resultMovePos.y,0));
+			transform.TransformDirection(new Vector3(moveDirection.x,moveDirection.y,0));
 			
 
 			
@@ -260,13 +257,13 @@ public class ObjAnimationControl : MonoBehaviour {
 		
 		if(Vector2.Distance(OnuleMovePosition,this.transform.position) <= 0.1f){
 			
-			if (resultMovePos.x < 0) {
+			if (moveDirection.x < 0) {
 				this.transform.localScale.Scale(new Vector3(-1,1,1));
 
 				this.transform.eulerAngles = new Vector3(0,270,0); 
 				
 			}
-			else if(resultMovePos.x > 0){
+			else if(moveDirection.x > 0){
 
 				this.transform.eulerAngles = new Vector3(0,180,0); 
 			}
