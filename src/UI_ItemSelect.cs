@@ -45,7 +45,7 @@ public class UI_ItemSelect : MonoBehaviour {
 	// 양파			Compress
 	GameObject _uiGarlicInv;
 	// 돌멩이		Compress
-	GameObject _uiSmallStomeInv;
+	GameObject _uiSmallStoneInv;
 	
 	GameObject _uiLinenInv;
 	GameObject _uiRope;
@@ -121,7 +121,7 @@ public class UI_ItemSelect : MonoBehaviour {
 			_spray = GameObject.Find("UI_Spray"); 
 			_sprayFull = GameObject.Find("UI_SprayFull");
 			_uiGarlicInv = GameObject.Find("UI_GarlicInv"); 
-			_uiSmallStomeInv = GameObject.Find("UI_SmallStoneInv");
+			_uiSmallStoneInv = GameObject.Find("UI_SmallStoneInv");
 			_uiGarlicJuice = GameObject.Find("UI_GarlicJuice"); 
 		} else if(StageManager.StageInfo == 6) {
 			_uiLinenInv = GameObject.Find("UI_LinenInv"); 
@@ -297,8 +297,8 @@ public class UI_ItemSelect : MonoBehaviour {
 						_uiGarlicInv.renderer.enabled = false;
 						_uiGarlicInv.collider.enabled = false;
 						
-						_uiSmallStomeInv.renderer.enabled = false;
-						_uiSmallStomeInv.collider.enabled = false;
+						_uiSmallStoneInv.renderer.enabled = false;
+						_uiSmallStoneInv.collider.enabled = false;
 						
 						StartCoroutine(ParticleItemMix());
 					}
@@ -317,15 +317,15 @@ public class UI_ItemSelect : MonoBehaviour {
 						_uiGarlicInv.renderer.enabled = false;
 						_uiGarlicInv.collider.enabled = false;
 						
-						_uiSmallStomeInv.renderer.enabled = false;
-						_uiSmallStomeInv.collider.enabled = false;
+						_uiSmallStoneInv.renderer.enabled = false;
+						_uiSmallStoneInv.collider.enabled = false;
 						
 						StartCoroutine(ParticleItemMix());
 					}
 					else {
-						_uiSmallStomeInv.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
-						_uiSmallStomeInv.transform.collider.enabled = true;
-						_uiSmallStomeInv.transform.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/stone_nor") as Texture2D;
+						_uiSmallStoneInv.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
+						_uiSmallStoneInv.transform.collider.enabled = true;
+						_uiSmallStoneInv.transform.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/stone_nor") as Texture2D;
 					}
 				break;
 				
@@ -623,9 +623,9 @@ public class UI_ItemSelect : MonoBehaviour {
 				break;	
 				
 				case 9:
-					_uiSmallStomeInv.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
-					_uiSmallStomeInv.transform.collider.enabled = true;
-					_uiSmallStomeInv.transform.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/stone_nor") as Texture2D;
+					_uiSmallStoneInv.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
+					_uiSmallStoneInv.transform.collider.enabled = true;
+					_uiSmallStoneInv.transform.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/stone_nor") as Texture2D;
 				break;	
 				
 				case 10:
@@ -765,7 +765,7 @@ public class UI_ItemSelect : MonoBehaviour {
 			break;
 			
 			case 9:
-				_uiSmallStomeInv.transform.position = new Vector3(_screenPos.x - 0.5f, _screenPos.y + 0.4f, -26);
+				_uiSmallStoneInv.transform.position = new Vector3(_screenPos.x - 0.5f, _screenPos.y + 0.4f, -26);
 			break;
 			
 			case 10:
@@ -924,10 +924,10 @@ public class UI_ItemSelect : MonoBehaviour {
 					_uiGarlicInv.transform.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/onion_focus") as Texture2D;
 				}
 				else if(hit.transform.name == "UI_SmallStoneInv") {
-					_uiItemPos = _uiSmallStomeInv.transform.position;
+					_uiItemPos = _uiSmallStoneInv.transform.position;
 					_selectedItem = 9;
 					hit.transform.collider.enabled = false;
-					_uiSmallStomeInv.transform.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/stone_focus") as Texture2D;
+					_uiSmallStoneInv.transform.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/stone_focus") as Texture2D;
 				}
 				else if(hit.transform.name == "UI_GarlicJuice") {
 					_uiItemPos = _uiGarlicJuice.transform.position;
