@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class CollectionManager : MonoBehaviour {
 
@@ -26,9 +25,6 @@ public class CollectionManager : MonoBehaviour {
 
 	Vector3 Alpha1;
 	Vector3 Alpha2;
-
-	static Dictionary<string, int> na;
-	static Dictionary<string, int> nb;
 
 	// Use this for initialization
 	void Start () {

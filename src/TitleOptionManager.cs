@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 /// <summary>
 /// Drives the title options panel: reads saved Music, Sound and Language prefs, updates button
@@ -44,8 +43,6 @@ public class TitleOptionManager : MonoBehaviour {
 	public static int _languageCheck;
 
 	//로컬라이즈
-	static Dictionary<string, int> pj;
-	static Dictionary<string, int> pk;
 
 	/// <summary>
 	/// Volume is applied here, before Start plays the BGM, so the first frame already honours the
