@@ -29,12 +29,12 @@ public class Resolution : MonoBehaviour {
 		{
 			// Viewport height fraction, e.g. a 16:9 target on 1280x1024 gives 9/16*1280/1024 =
 			// 0.703.
-			float resH = (float)nPerHeight / (float)nPerWidth * Screen.width /Screen.height;
+			float resH = (float)nPerHeight / nPerWidth * Screen.width /Screen.height;
 			// Half the unused height (0.148 here) offsets the band so it stays centred.
-			float resW = (1.0f - resH) * 0.5f;
+			float resY = (1.0f - resH) * 0.5f;
 			
 			// Rect(float left, float top, float width, float height);
-			Camera.main.rect = new Rect(0f, resW, 1f, resH);
+			Camera.main.rect = new Rect(0f, resY, 1f, resH);
 		}
 	}
 }

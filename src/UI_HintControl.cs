@@ -112,17 +112,16 @@ public class UI_HintControl : MonoBehaviour
             if (Input.GetMouseButtonDown(0))
             {
                 // 마우스가 클릭된 곳에 Ray(광선)을 생성한다
-                Vector3 ray_pos = (Input.mousePosition);
                 // Uses the stage's sub camera rather than the main camera, so the buttons must be
                 // visible to that camera for the ray to hit them.
-                ray = StageManager.subCamera.camera.ScreenPointToRay(ray_pos);
+                ray = StageManager.subCamera.camera.ScreenPointToRay(Input.mousePosition);
 
                 // 광선을 발사하여 부딛힌 오브젝트가 있다면
                 if (Physics.Raycast(ray, out hit))
                 {
                     // Only the nearest collider is tested. A collider in front of a button blocks
                     // it.
-                    switch (hit.transform.name.ToString())
+                    switch (hit.transform.name)
                     {
                         case "UI_HintClose":
                             //_close에 글로우가 들어간 텍스처로 변경
@@ -150,7 +149,7 @@ public class UI_HintControl : MonoBehaviour
                 {
                     // The action fires on release. The sound, texture restore and page change
                     // happen only if the stored press ray still hits the same button name.
-                    switch (hit.transform.name.ToString())
+                    switch (hit.transform.name)
                     {
                         //뒤로가기 버튼
                         case "UI_HintClose":
