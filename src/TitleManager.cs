@@ -12,7 +12,7 @@ public class TitleManager : MonoBehaviour
     GameObject _map, _mapExit;
     GameObject _option;
     GameObject _collect, _block1, _block2;
-    GameObject _purchaseBG, _purchaseYes, _purchaseNo, _blackBG, _purchaseText;
+    GameObject _saveWarningBG, _saveWarningYes, _saveWarningNo, _blackBG, _saveWarningText;
     GameObject _logo, _logoBlack;
     GameObject _loading;
 
@@ -57,9 +57,9 @@ public class TitleManager : MonoBehaviour
         _block1 = GameObject.Find("Block1");
         _block2 = GameObject.Find("Block2");
 
-        _purchaseBG = GameObject.Find("SaveWarningBG");
-        _purchaseNo = GameObject.Find("SaveWarningNo");
-        _purchaseYes = GameObject.Find("SaveWarningYes");
+        _saveWarningBG = GameObject.Find("SaveWarningBG");
+        _saveWarningNo = GameObject.Find("SaveWarningNo");
+        _saveWarningYes = GameObject.Find("SaveWarningYes");
         _blackBG = GameObject.Find("AlphaBlackBG70Per");
 
         _logo = GameObject.Find("Logo");
@@ -69,8 +69,8 @@ public class TitleManager : MonoBehaviour
 
         // Both warning buttons start with their normal textures. Mouse down and mouse up swap
         // between the focus and normal textures.
-        _purchaseYes.renderer.material.mainTexture = Resources.Load("Texture/UI/Purchase/btn_202x44_reset_nor") as Texture2D;
-        _purchaseNo.renderer.material.mainTexture = Resources.Load("Texture/UI/Purchase/btn_202x44_cancel_nor") as Texture2D;
+        _saveWarningYes.renderer.material.mainTexture = Resources.Load("Texture/UI/Purchase/btn_202x44_reset_nor") as Texture2D;
+        _saveWarningNo.renderer.material.mainTexture = Resources.Load("Texture/UI/Purchase/btn_202x44_cancel_nor") as Texture2D;
 
         tempMaterial = Resources.Load("Texture/Talkimg/Japan/Talk_Japan") as Material;
         tempMaterial2 = Resources.Load("Texture/Talkimg/China/Talk_China") as Material;
@@ -133,10 +133,10 @@ public class TitleManager : MonoBehaviour
                     StartCoroutine(ClickEffect2());
                     break;
                 case "SaveWarningNo":
-                    _purchaseNo.renderer.material.mainTexture = Resources.Load("Texture/UI/Purchase/btn_202x44_cancel_foc") as Texture2D;
+                    _saveWarningNo.renderer.material.mainTexture = Resources.Load("Texture/UI/Purchase/btn_202x44_cancel_foc") as Texture2D;
                     break;
                 case "SaveWarningYes":
-                    _purchaseYes.renderer.material.mainTexture = Resources.Load("Texture/UI/Purchase/btn_202x44_reset_foc") as Texture2D;
+                    _saveWarningYes.renderer.material.mainTexture = Resources.Load("Texture/UI/Purchase/btn_202x44_reset_foc") as Texture2D;
                     break;
 				case "PrivacyPolicy":
 					Application.OpenURL("http://privacy.example/policy");
@@ -196,18 +196,18 @@ public class TitleManager : MonoBehaviour
                 case "Title":
                     break;
                 case "SaveWarningNo":
-                    _purchaseNo.renderer.material.mainTexture = Resources.Load("Texture/UI/Purchase/btn_202x44_cancel_nor") as Texture2D;
+                    _saveWarningNo.renderer.material.mainTexture = Resources.Load("Texture/UI/Purchase/btn_202x44_cancel_nor") as Texture2D;
                     SoundController.PlaySound(SoundController.UI_Button1);
                     HideNewGameWarning();
                     break;
                 case "SaveWarningYes":
-                    _purchaseYes.renderer.material.mainTexture = Resources.Load("Texture/UI/Purchase/btn_202x44_reset_nor") as Texture2D;
+                    _saveWarningYes.renderer.material.mainTexture = Resources.Load("Texture/UI/Purchase/btn_202x44_reset_nor") as Texture2D;
                     SoundController.PlaySound(SoundController.UI_Button1);
                     CallStage1();
                     // Both buttons are disabled right away so a second tap during the 1.4 s fade
                     // cannot start the reset again.
-                    _purchaseNo.collider.enabled = false;
-                    _purchaseYes.collider.enabled = false;
+                    _saveWarningNo.collider.enabled = false;
+                    _saveWarningYes.collider.enabled = false;
                     break;
                 case "Logo":
                     // Stops every coroutine on this object, including ShowLogo and any running
@@ -485,22 +485,22 @@ public class TitleManager : MonoBehaviour
     void NewGameWarning()
     {
         // Only language 1 uses the SaveWarningText object; values 0, 2 and 3 use the _E variant.
-        // _purchaseText must be set before it is shown below and hidden in HideNewGameWarning.
+        // _saveWarningText must be set before it is shown below and hidden in HideNewGameWarning.
         if (PlayerPrefs.GetInt("Language") == 0)
         {
-            _purchaseText = GameObject.Find("SaveWarningText_E");
+            _saveWarningText = GameObject.Find("SaveWarningText_E");
         }
         else if (PlayerPrefs.GetInt("Language") == 1)
         {
-            _purchaseText = GameObject.Find("SaveWarningText");
+            _saveWarningText = GameObject.Find("SaveWarningText");
         }
         else if (PlayerPrefs.GetInt("Language") == 2)
         {
-            _purchaseText = GameObject.Find("SaveWarningText_E");
+            _saveWarningText = GameObject.Find("SaveWarningText_E");
         }
         else if (PlayerPrefs.GetInt("Language") == 3)
         {
-            _purchaseText = GameObject.Find("SaveWarningText_E");
+            _saveWarningText = GameObject.Find("SaveWarningText_E");
         }
                 
         // The black backdrop's collider is enabled along with it so that raycasts stop at the
@@ -508,12 +508,12 @@ public class TitleManager : MonoBehaviour
         _blackBG.renderer.enabled = true;
         _blackBG.collider.enabled = true;
 
-        _purchaseBG.renderer.enabled = true;
-        _purchaseNo.renderer.enabled = true;
-        _purchaseNo.collider.enabled = true;
-        _purchaseYes.renderer.enabled = true;
-        _purchaseYes.collider.enabled = true;
-        _purchaseText.renderer.enabled = true;
+        _saveWarningBG.renderer.enabled = true;
+        _saveWarningNo.renderer.enabled = true;
+        _saveWarningNo.collider.enabled = true;
+        _saveWarningYes.renderer.enabled = true;
+        _saveWarningYes.collider.enabled = true;
+        _saveWarningText.renderer.enabled = true;
     }
 
     void HideNewGameWarning()
@@ -521,12 +521,12 @@ public class TitleManager : MonoBehaviour
         _blackBG.renderer.enabled = false;
         _blackBG.collider.enabled = false;
 
-        _purchaseBG.renderer.enabled = false;
-        _purchaseNo.renderer.enabled = false;
-        _purchaseNo.collider.enabled = false;
-        _purchaseYes.renderer.enabled = false;
-        _purchaseYes.collider.enabled = false;
-        _purchaseText.renderer.enabled = false;
+        _saveWarningBG.renderer.enabled = false;
+        _saveWarningNo.renderer.enabled = false;
+        _saveWarningNo.collider.enabled = false;
+        _saveWarningYes.renderer.enabled = false;
+        _saveWarningYes.collider.enabled = false;
+        _saveWarningText.renderer.enabled = false;
     }
 
     IEnumerator FadeIn()
