@@ -36,7 +36,7 @@ public class VoiceSource : MonoBehaviour
 	public static AudioClip light_dagger;
 	public static AudioClip loom;
 	public static AudioClip lotus;
-	public static AudioClip mountainm;
+	public static AudioClip mountain;
 	public static AudioClip mushrooms;
 	public static AudioClip oak_tree;
 	public static AudioClip pavilion;
@@ -171,9 +171,7 @@ public class VoiceSource : MonoBehaviour
 			bell_flower = Resources.Load("Sound/Voice/bell_flower") as AudioClip;
 			rose = Resources.Load("Sound/Voice/rose") as AudioClip;
 			cloud = Resources.Load("Sound/Voice/cloud") as AudioClip;
-			// The field name mountainm differs from the asset name "mountain". Renaming either one
-			// must keep this path pointing at the file.
-			mountainm = Resources.Load("Sound/Voice/mountain") as AudioClip;
+			mountain = Resources.Load("Sound/Voice/mountain") as AudioClip;
 			// Some clips, such as fairy, weather_windy, weather_sunny, weather_foggy and
 			// dragon_balls, are loaded in more than one branch. Each stage that needs one must
 			// load it itself, because a stage gets no clips from another stage's branch.
