@@ -90,7 +90,7 @@ public class Lotus_L : MonoBehaviour {
 	
 	//연꽃 반짝임 호출 함수
 	void Twinkle() {
-		SoundController.PlaySound(SoundController.LotusTwincle);
+		SoundController.PlaySound(SoundController.LotusTwinkle);
 		transform.position = new Vector3(transform.position.x,transform.position.y,10);
 		_lotusTwinkle.transform.position = new Vector3(_lotusTwinkle.transform.position.x,_lotusTwinkle.transform.position.y,-7);
 		_lotusTwinkle.SendMessage("CallAnimation", SendMessageOptions.DontRequireReceiver);		

@@ -38,7 +38,7 @@ public class SoundController : MonoBehaviour
 	/// <summary>
 	/// 굴뚝 파괴하는 음
 	/// </summary>
-	public static AudioClip Chumney;
+	public static AudioClip Chimney;
 	/// <summary>
 	/// 각종 미니게임 성공 시 나오는 음
 	/// </summary>
@@ -84,7 +84,7 @@ public class SoundController : MonoBehaviour
 	/// <summary>
 	/// 연꽃을 기다리며
 	/// </summary>
-	public static AudioClip LotusTwincle;
+	public static AudioClip LotusTwinkle;
 	/// <summary>
 	/// 진흙에 빠지는 소리
 	/// </summary>
@@ -116,7 +116,7 @@ public class SoundController : MonoBehaviour
 	/// <summary>
 	/// 바람 소리
 	/// </summary>
-	public static AudioClip Tonado;
+	public static AudioClip Tornado;
 	/// <summary>
 	/// 모든 창,버튼이 열림과 닫힘에서 나오는 음
 	/// </summary>
@@ -308,7 +308,7 @@ public class SoundController : MonoBehaviour
 			StrongWind = Resources.Load("Sound/Effect/22_strong_wind") as AudioClip;
 			Sand = Resources.Load("Sound/Effect/25_sand_escape") as AudioClip;
 			OnuleSandWalk = Resources.Load("Sound/Effect/17_walking_desert") as AudioClip;
-			Tonado = Resources.Load("Sound/Effect/23_twister") as AudioClip;
+			Tornado = Resources.Load("Sound/Effect/23_twister") as AudioClip;
 			FairyDance1 = Resources.Load("Sound/Effect/FairyDance1") as AudioClip;
 			FairyDance2 = Resources.Load("Sound/Effect/FairyDance2") as AudioClip;
 			FairyDance3 = Resources.Load("Sound/Effect/FairyDance3") as AudioClip;
@@ -336,7 +336,7 @@ public class SoundController : MonoBehaviour
 			
 		    break;	
 		case 4 :
-			Chumney = Resources.Load("Sound/Effect/31_chimney") as AudioClip;
+			Chimney = Resources.Load("Sound/Effect/31_chimney") as AudioClip;
 			OnuleSandWalk = Resources.Load("Sound/Effect/17_walking_desert") as AudioClip;
 			FairyDance1 = Resources.Load("Sound/Effect/FairyDance1") as AudioClip;
 			FairyDance2 = Resources.Load("Sound/Effect/FairyDance2") as AudioClip;
@@ -348,7 +348,7 @@ public class SoundController : MonoBehaviour
 			AcariJump1 = Resources.Load("Sound/Effect/AcariJump1") as AudioClip;
 			AcariJump2 = Resources.Load("Sound/Effect/AcariJump2") as AudioClip;
 			AcariDie = Resources.Load("Sound/Effect/AcariDie") as AudioClip;
-			LotusTwincle = Resources.Load("Sound/Effect/65_Lotus") as AudioClip;
+			LotusTwinkle = Resources.Load("Sound/Effect/65_Lotus") as AudioClip;
 			TigerHappy = Resources.Load("Sound/Effect/TigerHappy") as AudioClip;
 			TigerHowl = Resources.Load("Sound/Effect/62-tiger_roar") as AudioClip;
 			TigerTrap = Resources.Load("Sound/Effect/34_tiger_hanging") as AudioClip;

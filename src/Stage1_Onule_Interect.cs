@@ -137,7 +137,7 @@ public class Stage1_Onule_Interect : MonoBehaviour {
 		// Relies on StageManager.hit still holding the tapped twister when this line runs.
 		StageManager.hit.transform.SendMessage ("CallAnimation", SendMessageOptions.DontRequireReceiver);
 
-		SoundController.PlaySound (SoundController.Tonado);
+		SoundController.PlaySound (SoundController.Tornado);
 		yield return new WaitForSeconds (1.7f);
 		
 		

@@ -734,13 +734,13 @@ public class StageManager : MonoBehaviour
 					}
 					case "Smoke1":
 					{	
-						SoundController.PlaySound(SoundController.Chumney);	
+						SoundController.PlaySound(SoundController.Chimney);	
 						SoundController.PlaySound2(hit.transform);
 						break;
 					}	
 					case "Smoke2":
 					{	
-						SoundController.PlaySound(SoundController.Chumney);			
+						SoundController.PlaySound(SoundController.Chimney);			
 						SoundController.PlaySound2(hit.transform);
 						break;
 					}		
