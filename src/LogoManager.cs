@@ -54,7 +54,7 @@ public class LogoManager : MonoBehaviour {
 		
 		// Fades alpha from 0 to 1 in 0.01 steps. That is 101 steps of at least 0.01 s, so about 1
 		// s or longer depending on frame time.
-		for(int i=000;i <= 100;i++) {
+		for(int i=0;i <= 100;i++) {
 			_logo.renderer.material.color = new Color(1, 1, 1, 0.01f * i);
 			yield return new WaitForSeconds(0.01f);
 		}
@@ -62,7 +62,7 @@ public class LogoManager : MonoBehaviour {
 		// Holds the fully visible logo for 1.5 s before fading out.
 		yield return new WaitForSeconds(1.5f);
 		
-		for(int i=100;i >= 000;i--) {
+		for(int i=100;i >= 0;i--) {
 			_logo.renderer.material.color = new Color(1, 1, 1, 0.01f * i);
 			yield return new WaitForSeconds(0.01f);
 		}
