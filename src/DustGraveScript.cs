@@ -48,7 +48,7 @@ public class DustGraveScript : MonoBehaviour {
 
 
 	IEnumerator DustGraveAni(){
-		Stage1_Onule_Interect.ArrowDown.renderer.enabled = false;
+		Stage1_Onule_Interect.ArrowDown2.renderer.enabled = false;
 
 		yield return new WaitForSeconds(0.3f);
 
@@ -87,7 +87,7 @@ public class DustGraveScript : MonoBehaviour {
 
 		onuleBox.transform.FindChild ("Onule_Shadow").renderer.enabled = true;
 
-		Stage1_Onule_Interect.ArrowDown.renderer.enabled = true;
+		Stage1_Onule_Interect.ArrowDown2.renderer.enabled = true;
 
 		onuleBox.SendMessage("ArrowPosGloves", SendMessageOptions.DontRequireReceiver);
 

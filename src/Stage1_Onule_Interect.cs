@@ -27,10 +27,8 @@ public class Stage1_Onule_Interect : MonoBehaviour {
 		_moveTriger = GameObject.FindWithTag("Stage1_TwisterEventTriger");
 	
 		_manager = GameObject.Find ("GameManager");
-		// The ArrowDown2 object is stored in ArrowDown and the ArrowDown object in ArrowDown2;
-		// keep this swap in mind when editing.
-		ArrowDown = GameObject.Find ("ArrowDown2");
-		ArrowDown2 = GameObject.Find ("ArrowDown"); //처음 시작전에 설정값 ㅡㅁㅡ
+		ArrowDown2 = GameObject.Find ("ArrowDown2");
+		ArrowDown = GameObject.Find ("ArrowDown"); //처음 시작전에 설정값 ㅡㅁㅡ
 
 		_onule = GameObject.Find ("Onule");
 		_uiGlove = GameObject.FindWithTag ("UI_Glove");
@@ -43,7 +41,7 @@ public class Stage1_Onule_Interect : MonoBehaviour {
 
 
 		// Remembers the arrow's start position so ArrowPosMove can put it back.
-		ArrowPos =  ArrowDown2.transform.position;
+		ArrowPos =  ArrowDown.transform.position;
 
 		SaveAndLoad.Instance.LoadStage ();
 		
@@ -69,14 +67,14 @@ public class Stage1_Onule_Interect : MonoBehaviour {
 	}
 
 	void ArrowPosDustGrave(){
-		ArrowDown2.transform.position = new Vector2(2.154317f, -0.312905f); //묘지 위치
+		ArrowDown.transform.position = new Vector2(2.154317f, -0.312905f); //묘지 위치
 		
 	}
 	
 	
 	void ArrowPosGloves(){
 		
-		ArrowDown2.transform.position = new Vector2(2.575858f, -0.61735f);// 글로브 함 위치
+		ArrowDown.transform.position = new Vector2(2.575858f, -0.61735f);// 글로브 함 위치
 		
 	}
 
@@ -84,7 +82,7 @@ public class Stage1_Onule_Interect : MonoBehaviour {
 	void ArrowPosMove(){
 
 
-		ArrowDown2.transform.position = ArrowPos;
+		ArrowDown.transform.position = ArrowPos;
 
 	}
 
@@ -98,7 +96,7 @@ public class Stage1_Onule_Interect : MonoBehaviour {
 
 	void CallTwisterArea2(){
 		StartCoroutine (OnuleMoveTwisterArea2 ());
-		ArrowDown.renderer.enabled = false;
+		ArrowDown2.renderer.enabled = false;
 	}
 
 
@@ -110,7 +108,7 @@ public class Stage1_Onule_Interect : MonoBehaviour {
 	IEnumerator OnuleMoveTwisterArea(){
 		
 		StageManager.control2 = 1;
-		ArrowDown.renderer.enabled = false;
+		ArrowDown2.renderer.enabled = false;
 		
 
 		animation.Play ("Stage1_OnuleTwisterEvent");
@@ -143,7 +141,7 @@ public class Stage1_Onule_Interect : MonoBehaviour {
 		
 		_onule.animation.CrossFade("idle_001");
 
-		ArrowDown.renderer.enabled = true;
+		ArrowDown2.renderer.enabled = true;
 		transform.SendMessage ("ArrowPosDustGrave", SendMessageOptions.DontRequireReceiver);
 
 		transform.localScale = new Vector3(1,1,1);
@@ -256,7 +254,7 @@ public class Stage1_Onule_Interect : MonoBehaviour {
 
 		StageManager.control2 = 1;
 
-		ArrowDown.transform.renderer.enabled = false;
+		ArrowDown2.transform.renderer.enabled = false;
 
 		_onule.animation.CrossFade ("gather");
 		yield return new WaitForSeconds(0.1f);
@@ -292,7 +290,7 @@ public class Stage1_Onule_Interect : MonoBehaviour {
 
 		// Turns the twister trigger back on so a later tap on it can start the second approach.
 		_moveTriger.transform.collider.enabled = true;
-		ArrowDown.renderer.enabled = true;
+		ArrowDown2.renderer.enabled = true;
 
 		ArrowPosMove ();
 
