@@ -3,7 +3,7 @@ using System.Collections;
 
 public class Stage1_Onule_Interect : MonoBehaviour {
 
-	public static GameObject _moveTriger;
+	public static GameObject _moveTrigger;
 
 	GameObject _manager;
 	GameObject _onule;
@@ -24,7 +24,7 @@ public class Stage1_Onule_Interect : MonoBehaviour {
 	void Start () {
 		// Kept in a static field so other handlers can turn the twister trigger collider off and
 		// back on.
-		_moveTriger = GameObject.FindWithTag("Stage1_TwisterEventTriger");
+		_moveTrigger = GameObject.FindWithTag("Stage1_TwisterEventTriger");
 	
 		_manager = GameObject.Find ("GameManager");
 		ArrowDown2 = GameObject.Find ("ArrowDown2");
@@ -155,7 +155,7 @@ public class Stage1_Onule_Interect : MonoBehaviour {
 
 	
 
-		_moveTriger.collider.enabled = false;
+		_moveTrigger.collider.enabled = false;
 		
 		
 		OnuleController.walkState = 0;
@@ -289,7 +289,7 @@ public class Stage1_Onule_Interect : MonoBehaviour {
 		_onule.animation.CrossFade("idle_001");
 
 		// Turns the twister trigger back on so a later tap on it can start the second approach.
-		_moveTriger.transform.collider.enabled = true;
+		_moveTrigger.transform.collider.enabled = true;
 		ArrowDown2.renderer.enabled = true;
 
 		ArrowPosMove ();

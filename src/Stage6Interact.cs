@@ -10,7 +10,7 @@ public class Stage6Interact : MonoBehaviour {
 	private GameObject _holyTreeLeaf, _holyTreeDrop;
 	private GameObject _onule;
 	private GameObject _uiLinen, _uiLinenInv;
-	private GameObject _snowShose;
+	private GameObject _snowShoes;
 	private GameObject _mudDown, _mudBubble;
 	private GameObject _loading;
 	private GameObject _onule2, _arrowDown;
@@ -47,7 +47,7 @@ public class Stage6Interact : MonoBehaviour {
 		_onule = GameObject.FindWithTag("Onule");
 		_uiLinen = GameObject.Find("UI_Linen");
 		_uiLinenInv = GameObject.Find("UI_LinenInv");
-		_snowShose = GameObject.Find("SnowShoes");
+		_snowShoes = GameObject.Find("SnowShoes");
 		_enableMove = false;
 		_mudDown = GameObject.Find("MudDown");
 		_mudBubble = GameObject.Find ("MudBubble");
@@ -165,7 +165,7 @@ public class Stage6Interact : MonoBehaviour {
 		_onuleBody.renderer.enabled = true;
 		_onuleHair.renderer.enabled = true;
 
-		_snowShose.transform.renderer.enabled = true;
+		_snowShoes.transform.renderer.enabled = true;
 
 		// GoMudArea reads this to choose between the stuck path and the crossing path.
 		_enableMove = true;

@@ -10,7 +10,7 @@ public class Stage7Interaction : MonoBehaviour {
 	public GameObject Onule, Bandit_Hammer, Bandit_Hunter, Bandit_Shovel,
 	Stone, StoneBox, StoneHit, Horse;
 
-	GameObject temp, climbArea, onuleShadow, _uiSaddle, _uiSaddleInv,
+	GameObject _hand, climbArea, onuleShadow, _uiSaddle, _uiSaddleInv,
 	_loading, _inv, _hint, _textBG, alphaBlack, _manager, _moveArea,
 	_moveArea2, _dragon, _arrowDown;
 
@@ -38,7 +38,7 @@ public class Stage7Interaction : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		_climb = false;
-		temp = GameObject.Find("Bip01 L Finger2");
+		_hand = GameObject.Find("Bip01 L Finger2");
 		climbArea = GameObject.Find("ClimbArea");
 		onuleShadow = GameObject.Find("Onule_Shadow");
 		_uiSaddle = GameObject.Find("UI_Saddle");
@@ -69,9 +69,9 @@ public class Stage7Interaction : MonoBehaviour {
 	void Update () {
 		// While 1, the stone follows the hand bone so it looks held during the throw wind-up.
 		if ( _throwChase == 1 ) {
-			Stone.transform.position = new Vector3(temp.transform.position.x-0.1f,
-			                                       temp.transform.position.y+0.15f,
-			                                       temp.transform.position.z);
+			Stone.transform.position = new Vector3(_hand.transform.position.x-0.1f,
+			                                       _hand.transform.position.y+0.15f,
+			                                       _hand.transform.position.z);
 		}
 	}
 
