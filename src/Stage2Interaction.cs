@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 /// <summary>
 /// Drives stage 2: layer moves, sniff or watch events and the three item pickups. Each Call* entry
@@ -37,8 +36,6 @@ public class Stage2Interaction : MonoBehaviour {
 
     private GameObject _hand;
     private GameObject _manager;
-
-    private static Dictionary<string, int> pv;
 
     private GameObject _uiRose;
     private GameObject _uiRoseBox;

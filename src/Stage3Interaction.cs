@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 /// <summary>
 /// Stage 3 story flow: guardian talks, item pick-up and cutting animations, and the move to the
@@ -63,8 +62,6 @@ public class Stage3Interaction : MonoBehaviour
 	private GameObject PurchaseErrorYes;
 	
 	private GameObject Exclamation;
-	
-	private static Dictionary<string, int> py;
 
 	void Start ()
 	{

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Runs the stage's two-speaker dialogue. Each click on a speaker's touch box hides that line and
@@ -24,10 +23,6 @@ public class Stage3Talk : MonoBehaviour {
 
     private Material _talkMaterial;
     private Material tempMaterial2;
-    /// <summary>
-    /// Never read or written in this class.
-    /// </summary>
-    private static Dictionary<string, int> pz;
 
 
     ////////////////////////
