@@ -157,7 +157,7 @@ public class Stage3GetItem : MonoBehaviour
 					{
 						_uiGrass1.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
 						_uiGrass1.collider.enabled = true;
-						_uiGrass1.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
+						_uiGrass1.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
 					}
 					break;
 				case 2: // 2번 포션(붉은 풀 가디언) 들고 있으면
@@ -178,7 +178,7 @@ public class Stage3GetItem : MonoBehaviour
 						// returned to its slot and re-enabled.
 						_uiGrass2.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
 						_uiGrass2.collider.enabled = true;
-						_uiGrass2.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
+						_uiGrass2.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
 					}
 					else if(hit.transform.name == "UI_GrassInv3")//인벤토리 3번(파란 풀 가디언)일 때
 					{
@@ -195,7 +195,7 @@ public class Stage3GetItem : MonoBehaviour
 						
 						_uiGrass2.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
 						_uiGrass2.collider.enabled = true;
-						_uiGrass2.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
+						_uiGrass2.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
 					}
 					else if(hit.transform.name == "UI_Grass+")//장식물에 드랍하면
 					{
@@ -216,7 +216,7 @@ public class Stage3GetItem : MonoBehaviour
 					{
 						_uiGrass2.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
 						_uiGrass2.collider.enabled = true;
-						_uiGrass2.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
+						_uiGrass2.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
 					}
 					break;
 				case 3: // 3번 포션(파란 풀 가디언) 들고 있으면
@@ -250,7 +250,7 @@ public class Stage3GetItem : MonoBehaviour
 					{
 						_uiGrass3.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
 						_uiGrass3.collider.enabled = true;
-						_uiGrass3.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
+						_uiGrass3.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
 					}
 					break;
 				case 4: // 4번 포션 들고 있으면
@@ -273,7 +273,7 @@ public class Stage3GetItem : MonoBehaviour
 					{
 						_mixGrass1.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
 						_mixGrass1.collider.enabled = true;
-						_mixGrass1.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass3_nor") as Texture2D;
+						_mixGrass1.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass3_nor") as Texture2D;
 					}
 					break;
 				case 5: // 5번 포션 들고 있으면
@@ -295,7 +295,7 @@ public class Stage3GetItem : MonoBehaviour
 					{
 						_mixGrass2.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
 						_mixGrass2.collider.enabled = true;
-						_mixGrass2.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass2_nor") as Texture2D;
+						_mixGrass2.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass2_nor") as Texture2D;
 					}
 					break;
 				}
@@ -307,27 +307,27 @@ public class Stage3GetItem : MonoBehaviour
 				case 1:
 					_uiGrass1.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
 					_uiGrass1.collider.enabled = true;
-					_uiGrass1.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
+					_uiGrass1.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
 					break;
 				case 2:
 					_uiGrass2.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
 					_uiGrass2.collider.enabled = true;
-					_uiGrass2.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
+					_uiGrass2.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
 					break;
 				case 3:
 					_uiGrass3.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
 					_uiGrass3.collider.enabled = true;
-					_uiGrass3.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
+					_uiGrass3.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass_nor") as Texture2D;
 					break;
 				case 4:
 					_mixGrass1.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
 					_mixGrass1.collider.enabled = true;
-					_mixGrass1.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass3_nor") as Texture2D;
+					_mixGrass1.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass3_nor") as Texture2D;
 					break;
 				case 5:
 					_mixGrass2.transform.position = new Vector3(_uiItemPos.x, tempY, -25);
 					_mixGrass2.collider.enabled = true;
-					_mixGrass2.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass2_nor") as Texture2D;
+					_mixGrass2.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass2_nor") as Texture2D;
 					break;
 				}
 			}
@@ -392,7 +392,7 @@ public class Stage3GetItem : MonoBehaviour
 				_uiItemPos = _uiGrass1.transform.position;
 				_selectedItem = 1;
 				_uiGrass1.collider.enabled = false;
-				_uiGrass1.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass_focus") as Texture2D;
+				_uiGrass1.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass_focus") as Texture2D;
 			}
 			// 만약 2번 포션을 눌렀다면
 			else if(hit.transform.name =="UI_GrassInv2")
@@ -400,7 +400,7 @@ public class Stage3GetItem : MonoBehaviour
 				_uiItemPos = _uiGrass2.transform.position;
 				_selectedItem = 2;
 				_uiGrass2.collider.enabled = false;
-				_uiGrass2.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass_focus") as Texture2D;
+				_uiGrass2.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass_focus") as Texture2D;
 			}
 			// 만약 3번 포션을 눌렀다면
 			else if(hit.transform.name =="UI_GrassInv3")
@@ -408,7 +408,7 @@ public class Stage3GetItem : MonoBehaviour
 				_uiItemPos = _uiGrass3.transform.position;
 				_selectedItem = 3;
 				_uiGrass3.collider.enabled = false;
-				_uiGrass3.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass_focus") as Texture2D;
+				_uiGrass3.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass_focus") as Texture2D;
 			}
 			// 만약 4번 포션을 눌렀다면
 			else if(hit.transform.name =="UI_Grass+")
@@ -416,14 +416,14 @@ public class Stage3GetItem : MonoBehaviour
 				_uiItemPos = _mixGrass1.transform.position;
 				_selectedItem = 4;
 				_mixGrass1.collider.enabled = false;
-				_mixGrass1.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass3_focus") as Texture2D;
+				_mixGrass1.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass3_focus") as Texture2D;
 			}
 			else if(hit.transform.name == "UI_Grass++")
 			{
 				_uiItemPos = _mixGrass2.transform.position;
 				_selectedItem = 5;
 				_mixGrass2.collider.enabled = false;
-				_mixGrass2.renderer.material.mainTexture = (Texture)Resources.Load("Texture/UI/v0.1/Item/Grass2_focus") as Texture2D;
+				_mixGrass2.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/Grass2_focus") as Texture2D;
 			}
 			else
 			{

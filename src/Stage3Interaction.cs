@@ -259,9 +259,9 @@ public class Stage3Interaction : MonoBehaviour
 		// Sets the stage 5 dialogue textures on shared material assets before loading the title;
 		// these changes apply to the material assets, not to copies.
 		_talkMaterial = Resources.Load("Texture/Talkimg/Japan/Talk_Japan") as Material;
-		_talkMaterial.mainTexture = (Texture)Resources.Load("Texture/Talkimg/Japan/J18J25_Stage5") as Texture2D;
+		_talkMaterial.mainTexture = Resources.Load("Texture/Talkimg/Japan/J18J25_Stage5") as Texture2D;
 		tempMaterial2 = Resources.Load("Texture/Talkimg/China/Talk_China") as Material;
-		tempMaterial2.mainTexture = (Texture)Resources.Load("Texture/Talkimg/China/C18C25_Stage5") as Texture2D;
+		tempMaterial2.mainTexture = Resources.Load("Texture/Talkimg/China/C18C25_Stage5") as Texture2D;
 		
         yield return new WaitForSeconds(1.4f);
 		Application.LoadLevel("Stage_Title");

@@ -34,9 +34,9 @@ public class Stage3Talk : MonoBehaviour {
         // These materials are shared assets loaded through Resources. Setting mainTexture here
         // changes the texture for every user of the material until something sets it again.
         _talkMaterial = Resources.Load( "Texture/Talkimg/Japan/Talk_Japan" ) as Material;
-        _talkMaterial.mainTexture = (Texture)( Resources.Load( "Texture/Talkimg/Japan/J6J17_Stage3" ) as Texture2D );
+        _talkMaterial.mainTexture = Resources.Load( "Texture/Talkimg/Japan/J6J17_Stage3" ) as Texture2D;
         tempMaterial2 = Resources.Load( "Texture/Talkimg/China/Talk_China" ) as Material;
-        tempMaterial2.mainTexture = (Texture)( Resources.Load( "Texture/Talkimg/China/C6C17_Stage3" ) as Texture2D );
+        tempMaterial2.mainTexture = Resources.Load( "Texture/Talkimg/China/C6C17_Stage3" ) as Texture2D;
     }
     
     void Start () {
@@ -101,7 +101,7 @@ public class Stage3Talk : MonoBehaviour {
     
     // 오눌 대화창
     private void TalkStart1() {
-        _talkOnule.renderer.material.mainTexture = (Texture)( Resources.Load( "Texture/UI/Talk/onuri_02" ) as Texture2D );
+        _talkOnule.renderer.material.mainTexture = Resources.Load( "Texture/UI/Talk/onuri_02" ) as Texture2D;
         _onuleText[0].renderer.enabled = true;
         _talkOnule.renderer.enabled = true;
         _talkOnuleTouch.collider.enabled = true;
@@ -117,7 +117,7 @@ public class Stage3Talk : MonoBehaviour {
 
     // 장수상 대화
     private void TalkStart3() { 
-        _talkJangSang.renderer.material.mainTexture = (Texture)( Resources.Load( "Texture/UI/Talk/jangsang_03" ) as Texture2D );
+        _talkJangSang.renderer.material.mainTexture = Resources.Load( "Texture/UI/Talk/jangsang_03" ) as Texture2D;
         _jangsangText[4].renderer.enabled = true;
         _talkJangSang.renderer.enabled = true;
         _talkJangSangTouch.collider.enabled = true;
@@ -139,7 +139,7 @@ public class Stage3Talk : MonoBehaviour {
                             _talkOnuleTouch.collider.enabled = false;
                             // Changes the texture before the box is turned on, so the first
                             // Jang-sang reply never shows the previous image.
-                            _talkJangSang.renderer.material.mainTexture = (Texture)( Resources.Load( "Texture/UI/Talk/jangsang_03" ) as Texture2D );
+                            _talkJangSang.renderer.material.mainTexture = Resources.Load( "Texture/UI/Talk/jangsang_03" ) as Texture2D;
                             _jangsangText[0].renderer.enabled = true;
                             _talkJangSang.renderer.enabled = true;
                             _talkJangSangTouch.collider.enabled = true;
@@ -195,7 +195,7 @@ public class Stage3Talk : MonoBehaviour {
                             _talkJangSang.renderer.enabled = false;
                             _talkJangSangTouch.collider.enabled = false;
                             _jangsangText[2].renderer.enabled = true;
-                            _talkJangSang.renderer.material.mainTexture = (Texture)( Resources.Load( "Texture/UI/Talk/jangsang_02" ) as Texture2D );
+                            _talkJangSang.renderer.material.mainTexture = Resources.Load( "Texture/UI/Talk/jangsang_02" ) as Texture2D;
                             _talkJangSang.renderer.enabled = true;
                             _talkJangSangTouch.collider.enabled = true;
                             JangSangTalkState = 2;
@@ -216,7 +216,7 @@ public class Stage3Talk : MonoBehaviour {
                             _talkJangSangTouch.collider.enabled = false;
                             _onuleText[2].renderer.enabled = true;
                             // Changes the hero's box image for the rest of the dialogue.
-                            _talkOnule.renderer.material.mainTexture = (Texture)( Resources.Load( "Texture/UI/Talk/onuri_03" ) as Texture2D );
+                            _talkOnule.renderer.material.mainTexture = Resources.Load( "Texture/UI/Talk/onuri_03" ) as Texture2D;
                             _talkOnule.renderer.enabled = true;
                             _talkOnuleTouch.collider.enabled = true;
                             JangSangTalkState = 4;

@@ -217,8 +217,8 @@ public class Stage4OnuleController : MonoBehaviour {
             _loading.collider.enabled = true;
             // Points the shared talk materials at the Stage5 textures before loading, so the new
             // scene opens with them. They load during the 1.4 s pause.
-            _talkMaterial.mainTexture = ( Texture )( Resources.Load( "Texture/Talkimg/Japan/J18J25_Stage5" ) as Texture2D );
-            _talkMaterial2.mainTexture = ( Texture )( Resources.Load( "Texture/Talkimg/China/C18C25_Stage5" ) as Texture2D );
+            _talkMaterial.mainTexture = Resources.Load( "Texture/Talkimg/Japan/J18J25_Stage5" ) as Texture2D;
+            _talkMaterial2.mainTexture = Resources.Load( "Texture/Talkimg/China/C18C25_Stage5" ) as Texture2D;
             yield return new WaitForSeconds(1.4f);
             Application.LoadLevel( "Stage5" );
         }
