@@ -15,7 +15,6 @@ public class Acari_Die : MonoBehaviour {
 	private GameObject _onuleBox;
 	private GameObject _lotus; 
 	public static GameObject _lotus2;
-	private static System.Collections.Generic.Dictionary<string, int> qa;
 
 	void Start () {
 		_acariShadow1 = GameObject.Find("Acari01_Shadow");

@@ -9,13 +9,13 @@ public class Bell : MonoBehaviour {
 	public GameObject bell04;
 	public GameObject Horse;
 	GameObject bellShadow;
-	GameObject _climArea;
+	GameObject _climbArea;
 	GameObject _arrowDown;
 	
 	
 	void Start () {
 		bellShadow = GameObject.Find("Bell_Shadow");
-		_climArea = GameObject.Find("ClimbArea");
+		_climbArea = GameObject.Find("ClimbArea");
 		_arrowDown = GameObject.Find("ArrowDown");
 	}
 	
@@ -66,7 +66,7 @@ public class Bell : MonoBehaviour {
 		// Reaching here is the only path shown that opens the climb area and returns player
 		// control.
 		Stage7Interaction.climbState = 1;
-		_climArea.collider.enabled = true;
+		_climbArea.collider.enabled = true;
 		_arrowDown.renderer.enabled = true;
 		StageManager.control = 0;
 		OnuleController.playerControl = 0;

@@ -15,7 +15,7 @@ public class Horse : MonoBehaviour {
 		StartCoroutine(HorseAni());
 	}
 	
-	void TextureChage() {
+	void TextureChange() {
 
 		// Swaps the material texture to a second idle sheet, which is expected to have the same
 		// four-row layout.
@@ -36,7 +36,7 @@ public class Horse : MonoBehaviour {
 
 	void CallAnimation() {
 	
-		TextureChage();
+		TextureChange();
 		_horseSurprise.renderer.enabled = false;
 		transform.renderer.enabled = true;
 		StartCoroutine(HorseAni());

@@ -7,7 +7,7 @@ using System.Collections;
 public class Tiger_Happy : MonoBehaviour
 {
 
-    GameObject _Cry;
+    GameObject _cry;
     GameObject _release;
     GameObject _trap;
     GameObject _run;
@@ -21,7 +21,7 @@ public class Tiger_Happy : MonoBehaviour
     {
         _uiGarlic = GameObject.Find("UI_Garlic");
         _uiStone = GameObject.Find("UI_SmallStone");
-        _Cry = GameObject.Find("Tiger_Cry");
+        _cry = GameObject.Find("Tiger_Cry");
         _release = GameObject.Find("Tiger_Release");
         _run = GameObject.Find("Tiger_Run");
         _trap = GameObject.Find("Tiger_Trap");
@@ -33,7 +33,7 @@ public class Tiger_Happy : MonoBehaviour
     {
         this.transform.renderer.enabled = true;
         StartCoroutine(TigerHappy());
-        _Cry.renderer.enabled = false;
+        _cry.renderer.enabled = false;
         _release.renderer.enabled = false;
         _trap.renderer.enabled = false;
         _bamb.renderer.enabled = true;
