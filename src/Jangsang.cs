@@ -3,7 +3,7 @@ using System.Collections;
 
 public class Jangsang : MonoBehaviour {
 
-	private GameObject obj;
+	private GameObject _jangSangAngry;
 	private GameObject _textBox;
 	private GameObject _onuleBox;
 	private GameObject _goatWalk;
@@ -22,7 +22,7 @@ public class Jangsang : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		obj = GameObject.FindWithTag("JangSangAngry");
+		_jangSangAngry = GameObject.FindWithTag("JangSangAngry");
 		_goatWalk = GameObject.FindWithTag("Stage3_Goat_Walk");
 		_textBox = GameObject.FindWithTag("GameController");
 		_onuleBox = GameObject.FindWithTag("OnuleBox");

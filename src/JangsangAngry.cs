@@ -3,7 +3,7 @@ using System.Collections;
 
 public class JangsangAngry : MonoBehaviour {
 
-	private GameObject obj;
+	private GameObject _jangSang;
 	private GameObject _text;
 	private GameObject _onuleBox;
 	/// <summary>
@@ -15,14 +15,14 @@ public class JangsangAngry : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		_bite = false;
-		obj = GameObject.FindWithTag("JangSang");
+		_jangSang = GameObject.FindWithTag("JangSang");
 		_text = GameObject.FindWithTag("GameController");
 		_onuleBox = GameObject.FindWithTag("OnuleBox");
 	}
 
 	void CallAnimation() { // anim
 		// Hides the seated pose at z 10 and brings this one to z -6 so they swap places.
-		obj.transform.position = new Vector3(obj.transform.position.x, obj.transform.position.y, 10f);
+		_jangSang.transform.position = new Vector3(_jangSang.transform.position.x, _jangSang.transform.position.y, 10f);
 		transform.position = new Vector3(transform.position.x, transform.position.y, -6f);
 		StartCoroutine(JangSangAngry());
 		SoundController.PlaySound(SoundController.AngryBreath);
@@ -48,8 +48,8 @@ public class JangsangAngry : MonoBehaviour {
 		StopAllCoroutines();
 		// GoatEat is sent before CallAnimation so the restarted sitting loop already loads the
 		// "Eat" material.
-		obj.SendMessage("GoatEat",SendMessageOptions.DontRequireReceiver);
-		obj.SendMessage("CallAnimation",SendMessageOptions.DontRequireReceiver);
+		_jangSang.SendMessage("GoatEat",SendMessageOptions.DontRequireReceiver);
+		_jangSang.SendMessage("CallAnimation",SendMessageOptions.DontRequireReceiver);
 	}
 
 }

@@ -6,13 +6,13 @@ using System.Collections;
 /// </summary>
 public class PumpkinLeafScript : MonoBehaviour {
 
-    GameObject obj;
+    GameObject _pumpkin;
     GameObject _leafR;
     GameObject _leafL;
     GameObject arrow;
     GameObject nextScene;
 	void Start () {
-        obj = GameObject.FindWithTag("Stage3_Pumpkin");
+        _pumpkin = GameObject.FindWithTag("Stage3_Pumpkin");
         _leafL = GameObject.Find("UI_DropPumpkin01");
         _leafR = GameObject.Find("UI_DropPumpkin02");
         arrow = GameObject.Find("ArrowRight");
@@ -25,7 +25,7 @@ public class PumpkinLeafScript : MonoBehaviour {
         // Only the right leaf forwards to the pumpkin so it animates once, not once per leaf.
         if (gameObject.tag == "Stage3_Pumpkin_R_Leaf")
         {
-            obj.SendMessage("CallAnimation", SendMessageOptions.DontRequireReceiver);
+            _pumpkin.SendMessage("CallAnimation", SendMessageOptions.DontRequireReceiver);
         }
     }
 
@@ -50,7 +50,7 @@ public class PumpkinLeafScript : MonoBehaviour {
         StartCoroutine(CutPumpkinLeaf());
         if (gameObject.tag == "Stage3_Pumpkin_R_Leaf")
         {
-            obj.SendMessage("CutAnimation", SendMessageOptions.DontRequireReceiver);
+            _pumpkin.SendMessage("CutAnimation", SendMessageOptions.DontRequireReceiver);
         }
     }
 

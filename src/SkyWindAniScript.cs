@@ -8,10 +8,10 @@ public class SkyWindAniScript : MonoBehaviour {
 	RaycastHit hit;
 	
 	
-	GameObject obj;
+	GameObject _dryTree;
 
 	void Start () {
-		obj = GameObject.FindWithTag ("Stage1_DryTree");
+		_dryTree = GameObject.FindWithTag ("Stage1_DryTree");
 		StartCoroutine(WindChangeTexture());
 	
 	}
@@ -39,7 +39,7 @@ public class SkyWindAniScript : MonoBehaviour {
 				transform.renderer.enabled = false;
 				yield return new WaitForSeconds(4f);
 				// Sets off the dry tree animation once per wind cycle.
-				obj.SendMessage("CallAnimation", SendMessageOptions.DontRequireReceiver);
+				_dryTree.SendMessage("CallAnimation", SendMessageOptions.DontRequireReceiver);
 				
 				transform.renderer.enabled = true;
 			}

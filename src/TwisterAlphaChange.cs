@@ -4,11 +4,11 @@ using System.Collections;
 public class TwisterAlphaChange : MonoBehaviour {
 
 
-	GameObject obj;
+	GameObject _dustGrave;
 
 	void Start () {
 	
-		obj = GameObject.FindWithTag ("Stage1_DustGrave");
+		_dustGrave = GameObject.FindWithTag ("Stage1_DustGrave");
 	}
 	
 
@@ -17,7 +17,7 @@ public class TwisterAlphaChange : MonoBehaviour {
 
 		
 		// Shows the grave as soon as the fade starts, not when it ends.
-		obj.SendMessage("EnableDustGrave");
+		_dustGrave.SendMessage("EnableDustGrave");
 		
 		
 	}

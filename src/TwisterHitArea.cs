@@ -4,9 +4,9 @@ using System.Collections;
 public class TwisterHitArea : MonoBehaviour {
 
 
-	GameObject obj;
-	GameObject obj2;
-	GameObject obj3;
+	GameObject _twister;
+	GameObject _twister2;
+	GameObject _twister3;
 
 
 
@@ -17,31 +17,31 @@ public class TwisterHitArea : MonoBehaviour {
 	
 	
 	
-	GameObject tempObj1;
-	GameObject tempObj2;
-	GameObject tempObj3;
-	GameObject tempObj4;
+	GameObject _subTwister;
+	GameObject _twisterShadow;
+	GameObject _subTwister2;
+	GameObject _subTwister3;
 
 	int TwisterHitState;
 	void Start () {
 	
 
-		obj = GameObject.FindWithTag ("Stage1_Twister");
+		_twister = GameObject.FindWithTag ("Stage1_Twister");
 		
 		
 		
-		obj2 = GameObject.FindWithTag ("Stage1_Twister2");
+		_twister2 = GameObject.FindWithTag ("Stage1_Twister2");
 		
-		obj3 = GameObject.FindWithTag ("Stage1_Twister3");
-		
-		
+		_twister3 = GameObject.FindWithTag ("Stage1_Twister3");
 		
 		
 		
-		tempObj1 = GameObject.FindWithTag ("Stage1_SubTwister");
-		tempObj2 = GameObject.FindWithTag ("Stage1_TwisterShadow");
-		tempObj3 = GameObject.FindWithTag ("Stage1_SubTwister2");
-		tempObj4 = GameObject.FindWithTag ("Stage1_SubTwister3");
+		
+		
+		_subTwister = GameObject.FindWithTag ("Stage1_SubTwister");
+		_twisterShadow = GameObject.FindWithTag ("Stage1_TwisterShadow");
+		_subTwister2 = GameObject.FindWithTag ("Stage1_SubTwister2");
+		_subTwister3 = GameObject.FindWithTag ("Stage1_SubTwister3");
 
 
 		onule = GameObject.FindWithTag ("OnuleBox");
@@ -79,40 +79,40 @@ public class TwisterHitArea : MonoBehaviour {
 		TwisterHitState = 1;
 
 
-		obj.animation.Stop ();
+		_twister.animation.Stop ();
 		
 		
-		obj.animation.Play ("Ani_Twister2");
+		_twister.animation.Play ("Ani_Twister2");
 		
 		
 		yield return new WaitForSeconds(0.4f);
 		
-		obj.animation.Stop ();
+		_twister.animation.Stop ();
 		
-		obj.animation.Play ("Ani_Twister3");
+		_twister.animation.Play ("Ani_Twister3");
 		yield return new WaitForSeconds(0.8f);
 		
-		obj.animation.Stop ();
-		obj.animation.Play ("Ani_Twister4");
+		_twister.animation.Stop ();
+		_twister.animation.Play ("Ani_Twister4");
 		yield return new WaitForSeconds(0.2f);
 		
-		obj2.animation.Play ("Ani_Twister5");
+		_twister2.animation.Play ("Ani_Twister5");
 		yield return new WaitForSeconds(0.2f);
 		
-		obj3.animation.Play ("Ani_Twister6");
+		_twister3.animation.Play ("Ani_Twister6");
 		yield return new WaitForSeconds(1.0f);
 		
 		onule.SendMessage ("SetOnulePos", SendMessageOptions.DontRequireReceiver);
 
 
-		tempObj1.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
-		tempObj2.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
-		tempObj3.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
-		tempObj4.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
+		_subTwister.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
+		_twisterShadow.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
+		_subTwister2.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
+		_subTwister3.SendMessage ("ChangeAlpha", SendMessageOptions.DontRequireReceiver);
 
 
 		// Hides the shadow at once, while the other sub-twisters fade over about 2 seconds.
-		tempObj2.transform.renderer.enabled = false;
+		_twisterShadow.transform.renderer.enabled = false;
 		
 
 
