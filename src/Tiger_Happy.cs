@@ -76,7 +76,7 @@ public class Tiger_Happy : MonoBehaviour
         _uiGarlic.renderer.enabled = true;
         _uiGarlic.collider.enabled = true;
         _uiGarlic.animation.Play("DropAni");
-        StartCoroutine(StoneAlpha());
+        StartCoroutine(EnableRope());
         // The x scale is flipped and x is set to a fixed spot so the tiger runs the other way from
         // a set start.
         _run.transform.localScale = new Vector3(_run.transform.localScale.x * -1, _run.transform.localScale.y, _run.transform.localScale.z);
@@ -87,7 +87,7 @@ public class Tiger_Happy : MonoBehaviour
     /// <summary>
     /// Delays enabling the rope collider by 0.1 s.
     /// </summary>
-    IEnumerator StoneAlpha()
+    IEnumerator EnableRope()
     {
         yield return new WaitForSeconds(0.1f);
         _uiRope.collider.enabled = true;
