@@ -76,7 +76,7 @@ public class Card : MonoBehaviour {
 		Camera.mainCamera.transform.position = new Vector3(0, 0, -50);
 		
 		Stage9Interaction._cardGameState = 0;
-		Stage9Interaction._cardGameState2 = 2;
+		Stage9Interaction._talkState = 2;
 		StageManager.control2 = 0;
 		
 		Onule.SendMessage("UITextBGOn", SendMessageOptions.DontRequireReceiver);

@@ -128,7 +128,7 @@ public class CardGameManager : MonoBehaviour {
 		StageManager.subCamera.transform.position = new Vector3(0, 0, -50);
 		
 		Stage9Interaction._cardGameState = 0;
-		Stage9Interaction._cardGameState2 = 2;
+		Stage9Interaction._talkState = 2;
 		StageManager.control2 = 0;
 		
 		yield return new WaitForSeconds(1.0f);

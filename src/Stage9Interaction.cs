@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Drives the stage flow through _cardGameState2: 0 first talk with Neili, 1 frog talk, 2 talk
+/// Drives the stage flow through _talkState: 0 first talk with Neili, 1 frog talk, 2 talk
 /// after the agreement, 3 last Neili talk. UITextBGOn opens each talk and UITextBGOff advances the
 /// state.
 /// </summary>
@@ -28,7 +28,7 @@ public class Stage9Interaction : MonoBehaviour
 	/// Starts at 0 and is raised only by UITextBGOff (0 to 1, 2 to 3). The step from 1 to 2 is made
 	/// outside this file.
 	/// </summary>
-	public static int _cardGameState2;					// 대화 상태	
+	public static int _talkState;					// 대화 상태	
 	GameObject _uiTextBG;								// 텍스트 백그라운드
 	GameObject _hand;                                   // 손
 	GameObject _loading;								// 로딩
@@ -40,8 +40,8 @@ public class Stage9Interaction : MonoBehaviour
 	GameObject _uiShuttleBox;                           // 셔틀콕 박스
 	GameObject _uiSnowMan;                              // 눈사람
 	GameObject _uiSnowManBox;                           // 눈사람 박스
-	Vector3 shuttle;                                    // 셔틀콕 포지션
-	Vector3 snowman;                                    // 눈사람 포지션
+	Vector3 _shuttleStartPos;                           // 셔틀콕 포지션
+	Vector3 _snowManStartPos;                           // 눈사람 포지션
 	Material tempMaterial;
 	Material tempMaterial2;
 	public static GameObject Exclamation;
@@ -49,7 +49,7 @@ public class Stage9Interaction : MonoBehaviour
 	{
 		_equipSnowShose = false;
 		_cardGameState = 0;
-		_cardGameState2 = 0;
+		_talkState = 0;
 		_uiTextBG = GameObject.Find("UI_TextBG");
 		_loading = GameObject.Find("Loading");
 		_hand = GameObject.Find("Bip01 R Hand");
@@ -67,8 +67,8 @@ public class Stage9Interaction : MonoBehaviour
 		SnowParticle.renderer.material.mainTexture = Resources.Load("Texture/Stage12/snow_01") as Texture2D;
 		// The shuttle and snowman start positions are kept so GetAnim can put the objects back
 		// after their drop animations have moved them.
-		shuttle = _uiShuttle.transform.position;
-		snowman = _uiSnowMan.transform.position;
+		_shuttleStartPos = _uiShuttle.transform.position;
+		_snowManStartPos = _uiSnowMan.transform.position;
 		Exclamation = GameObject.Find("Exclamation mark");
 		SaveAndLoad.Instance.LoadStage();
 		// Saves stage 9 only when the saved stage is below 10, so the progress of a player who has
@@ -87,7 +87,7 @@ public class Stage9Interaction : MonoBehaviour
     /// <summary>
     /// Releases the tap latch so the talk's taps reach StageManager's raycast, shows the dimmed
     /// background (which takes the taps meant for the field) and starts the talk for the current
-    /// _cardGameState2. The state itself is not changed here.
+    /// _talkState. The state itself is not changed here.
     /// </summary>
     void UITextBGOn()           								// 상호작용 클릭할 때마다 텍스트배경 생성
     {
@@ -98,7 +98,7 @@ public class Stage9Interaction : MonoBehaviour
     	_uiTextBG.renderer.enabled = true;
     	_uiTextBG.collider.enabled = true;
 		
-		if(_cardGameState2 == 0) // 나이리 최초 대화
+		if(_talkState == 0) // 나이리 최초 대화
 		{
 			// The Neili collider is turned off and the frog collider on, so the next click can
 			// only start the frog talk.
@@ -108,14 +108,14 @@ public class Stage9Interaction : MonoBehaviour
 			_manager.SendMessage("TalkStart1", SendMessageOptions.DontRequireReceiver);
 			Stage9TalkControl._talking = true;			
 		}
-		else if(_cardGameState2 == 1) // 개구리와의 대화
+		else if(_talkState == 1) // 개구리와의 대화
 		{				
 			Frog.SendMessage("CallAnimation", SendMessageOptions.DontRequireReceiver);
 			_manager.SendMessage("TalkStart2", SendMessageOptions.DontRequireReceiver);
 			Stage9TalkControl._talking = true;
 			Exclamation.renderer.enabled = false;
 		}
-		else if(_cardGameState2 == 2) // 나이리 올누리 합의 후 대화
+		else if(_talkState == 2) // 나이리 올누리 합의 후 대화
 		{
 			// Neili becomes clickable again and the frog stops being clickable, ready for the
 			// final Neili talk in state 3.
@@ -127,7 +127,7 @@ public class Stage9Interaction : MonoBehaviour
 			Exclamation.renderer.enabled = false;
 			Neili.audio.Play();
 		}
-		else if(_cardGameState2 == 3)  // 나이리 대화
+		else if(_talkState == 3)  // 나이리 대화
 		{									
 			Neili.collider.enabled = false;
 			Neili.SendMessage("CallAnimation", SendMessageOptions.DontRequireReceiver);
@@ -150,23 +150,23 @@ public class Stage9Interaction : MonoBehaviour
     	_uiTextBG.renderer.enabled = false;
     	_uiTextBG.collider.enabled = false;
     	
-    	if(_cardGameState2 == 0) // 나이리 최초 대화
+    	if(_talkState == 0) // 나이리 최초 대화
 		{				
-			_cardGameState2 = 1;
+			_talkState = 1;
 			Exclamation.renderer.enabled = true;
 			Exclamation.transform.position = new Vector3(3.13f, 0.1f, -5f);
 		}
-		else if(_cardGameState2 == 1) // 개구리와의 대화
+		else if(_talkState == 1) // 개구리와의 대화
 		{		
 			// Sets control2 to 2 before QuestionAni runs, which sets it to 1 at once. State 1 is
 			// never advanced here.
 			StageManager.control2 = 2;
 			CallQuestion();			
 		}
-		else if(_cardGameState2 == 2) // 나이리 올누리 합의 후 대화
+		else if(_talkState == 2) // 나이리 올누리 합의 후 대화
 		{				
 			
-			_cardGameState2 = 3;
+			_talkState = 3;
 			_uiShuttle.renderer.enabled = true;
 			_uiShuttle.collider.enabled = true;
 			_uiShuttle.animation.Play("DropAni");
@@ -175,7 +175,7 @@ public class Stage9Interaction : MonoBehaviour
 			_neiliState = false;  
 			Exclamation.transform.position = new Vector3(0.15f, 1.4f, -5f);
 		}
-		else if(_cardGameState2 == 3)
+		else if(_talkState == 3)
 		{			
 			Next.renderer.enabled = true;
 			Next.collider.enabled = true;
@@ -228,7 +228,7 @@ public class Stage9Interaction : MonoBehaviour
 				_uiShuttle.animation.Stop();
 				// The drop object is put back at its stored position, so a later DropAni starts
 				// from the same place.
-				_uiShuttle.transform.position = shuttle;
+				_uiShuttle.transform.position = _shuttleStartPos;
 				Onule.animation.CrossFade("get");
 				yield return new WaitForSeconds(0.5f);
 				_manager.SendMessage("CallGetParticle", _hand.transform, SendMessageOptions.DontRequireReceiver);
@@ -243,7 +243,7 @@ public class Stage9Interaction : MonoBehaviour
 				_uiSnowMan.renderer.enabled = false;				
 				_uiSnowMan.collider.enabled = false;
 				_uiSnowMan.animation.Stop();
-				_uiSnowMan.transform.position = snowman;
+				_uiSnowMan.transform.position = _snowManStartPos;
 				Onule.animation.CrossFade("get");
 				yield return new WaitForSeconds(0.5f);
 				_manager.SendMessage("CallGetParticle", _hand.transform, SendMessageOptions.DontRequireReceiver);

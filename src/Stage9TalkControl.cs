@@ -13,7 +13,7 @@ public class Stage9TalkControl : MonoBehaviour
 	GameObject _talkFrog;                                  //개구리 대화
 	GameObject _talkFrogTouch;                             //개구리 대화 터치
 	GameObject _onuleBox;									//텍스트 백그라운드
-	GameObject[] _neileText;                               //나이리 대화
+	GameObject[] _neiliText;                               //나이리 대화
 	GameObject[] _onuleText;                               //올누리 대화
 	GameObject[] _frogText;                                //개구리 대화
 	public static bool _talking;
@@ -37,7 +37,7 @@ public class Stage9TalkControl : MonoBehaviour
 	{
 		// The array sizes (6 Neili, 5 Onule, 2 frog) must match the number of text objects in the
 		// scene and the indexes used in Update.
-		_neileText = new GameObject[6];		
+		_neiliText = new GameObject[6];		
 		_onuleText = new GameObject[5];
 		_frogText = new GameObject[2];
 		_talking = false;
@@ -62,7 +62,7 @@ public class Stage9TalkControl : MonoBehaviour
 				}
 				for(int i=0; i<6; i++)
 				{
-					_neileText[i] = GameObject.Find ("Talk_E_NeiliText"+(i+1));
+					_neiliText[i] = GameObject.Find ("Talk_E_NeiliText"+(i+1));
 				}
 				for(int i=0; i<5; i++)
 				{
@@ -77,7 +77,7 @@ public class Stage9TalkControl : MonoBehaviour
 				}
 				for(int i=0; i<6; i++)
 				{
-					_neileText[i] = GameObject.Find ("Talk_NeiliText"+(i+1));
+					_neiliText[i] = GameObject.Find ("Talk_NeiliText"+(i+1));
 				}
 				for(int i=0; i<5; i++)
 				{
@@ -92,7 +92,7 @@ public class Stage9TalkControl : MonoBehaviour
 				}
 				for(int i=0; i<6; i++)
 				{
-					_neileText[i] = GameObject.Find ("Talk_J_NeiliText"+(i+1));
+					_neiliText[i] = GameObject.Find ("Talk_J_NeiliText"+(i+1));
 				}
 				for(int i=0; i<5; i++)
 				{
@@ -107,7 +107,7 @@ public class Stage9TalkControl : MonoBehaviour
 				}
 				for(int i=0; i<6; i++)
 				{
-					_neileText[i] = GameObject.Find ("Talk_C_NeiliText"+(i+1));
+					_neiliText[i] = GameObject.Find ("Talk_C_NeiliText"+(i+1));
 				}
 				for(int i=0; i<5; i++)
 				{
@@ -135,7 +135,7 @@ public class Stage9TalkControl : MonoBehaviour
 						_onuleText[0].renderer.enabled = false;
 						_talkNeili.renderer.enabled = true;
 						_talkNeiliTouch.collider.enabled = true;
-						_neileText[0].renderer.enabled = true;
+						_neiliText[0].renderer.enabled = true;
 						OnuleTalkState = 1;
 						break;
 					case 1:
@@ -144,7 +144,7 @@ public class Stage9TalkControl : MonoBehaviour
 						_onuleText[1].renderer.enabled = false;
 						_talkNeili.renderer.enabled = true;
 						_talkNeiliTouch.collider.enabled = true;
-						_neileText[1].renderer.enabled = true;
+						_neiliText[1].renderer.enabled = true;
 						OnuleTalkState = 2;
 						break;								
 					case 2:
@@ -164,7 +164,7 @@ public class Stage9TalkControl : MonoBehaviour
 						_talkNeili.renderer.material.mainTexture = Resources.Load("Texture/UI/Talk/nail_03") as Texture2D;
 						_talkNeili.renderer.enabled = true;
 						_talkNeiliTouch.collider.enabled = true;
-						_neileText[2].renderer.enabled = true;
+						_neiliText[2].renderer.enabled = true;
 						OnuleTalkState = 4;
 						break;	
 					case 4:
@@ -173,7 +173,7 @@ public class Stage9TalkControl : MonoBehaviour
 						_onuleText[4].renderer.enabled = false;
 						_talkNeili.renderer.enabled = true;
 						_talkNeiliTouch.collider.enabled = true;
-						_neileText[3].renderer.enabled = true;
+						_neiliText[3].renderer.enabled = true;
 						// Onule state 4 does not advance. Neili's counter moves the talk on from
 						// here.
 						break;
@@ -186,7 +186,7 @@ public class Stage9TalkControl : MonoBehaviour
 						_talkNeili.renderer.material.mainTexture = Resources.Load("Texture/UI/Talk/nail_02") as Texture2D;
 						_talkNeili.renderer.enabled = false;
 						_talkNeiliTouch.collider.enabled = false;
-						_neileText[0].renderer.enabled = false;
+						_neiliText[0].renderer.enabled = false;
 						_talkOnule.renderer.material.mainTexture = Resources.Load("Texture/UI/Talk/onuri_04") as Texture2D;
 						_talkOnule.renderer.enabled = true;
 						_talkOnuleTouch.collider.enabled = true;
@@ -196,7 +196,7 @@ public class Stage9TalkControl : MonoBehaviour
 					case 1:
 						_talkNeili.renderer.enabled = false;
 						_talkNeiliTouch.collider.enabled = false;
-						_neileText[1].renderer.enabled = false;
+						_neiliText[1].renderer.enabled = false;
 						_talkOnule.renderer.material.mainTexture = Resources.Load("Texture/UI/Talk/onuri_03") as Texture2D;
 						_talkOnule.renderer.enabled = true;
 						_talkOnuleTouch.collider.enabled = true;
@@ -206,7 +206,7 @@ public class Stage9TalkControl : MonoBehaviour
 					case 2:
 						_talkNeili.renderer.enabled = false;
 						_talkNeiliTouch.collider.enabled = false;
-						_neileText[2].renderer.enabled = false;
+						_neiliText[2].renderer.enabled = false;
 						_talkOnule.renderer.material.mainTexture = Resources.Load("Texture/UI/Talk/onuri_03") as Texture2D;
 						_talkOnule.renderer.enabled = true;
 						_talkOnuleTouch.collider.enabled = true;
@@ -218,26 +218,26 @@ public class Stage9TalkControl : MonoBehaviour
 					case 3:
 						_talkNeili.renderer.enabled = false;
 						_talkNeiliTouch.collider.enabled = false;
-						_neileText[3].renderer.enabled = false;
+						_neiliText[3].renderer.enabled = false;
 						_talkNeili.renderer.material.mainTexture = Resources.Load("Texture/UI/Talk/nail_04") as Texture2D;				
 						_talkNeili.renderer.enabled = true;
 						_talkNeiliTouch.collider.enabled = true;
-						_neileText[4].renderer.enabled = true;
+						_neiliText[4].renderer.enabled = true;
 						NeiliTalkState = 4;	
 						break;				
 					case 4:
 						_talkNeili.renderer.enabled = false;
 						_talkNeiliTouch.collider.enabled = false;
-						_neileText[4].renderer.enabled = false;
+						_neiliText[4].renderer.enabled = false;
 						_talkNeili.renderer.enabled = true;
 						_talkNeiliTouch.collider.enabled = true;
-						_neileText[5].renderer.enabled = true;
+						_neiliText[5].renderer.enabled = true;
 						NeiliTalkState = 5;							
 						break;							
 					case 5:
 						_talkNeili.renderer.enabled = false;
 						_talkNeiliTouch.collider.enabled = false;
-						_neileText[5].renderer.enabled = false;
+						_neiliText[5].renderer.enabled = false;
 						// The last Neili line ends the final talk. State 5 is not advanced, so a
 						// further click would repeat this branch.
 						_onuleBox.SendMessage("UITextBGOff", SendMessageOptions.DontRequireReceiver);
