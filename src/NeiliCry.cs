@@ -11,7 +11,7 @@ public class NeiliCry : MonoBehaviour {
 	void Start () {
 		
 		idle = GameObject.Find("Neili");
-		StartCoroutine(NeileCryAni());
+		StartCoroutine(NeiliCryAni());
 	}
 	
 	void Update(){
@@ -24,7 +24,7 @@ public class NeiliCry : MonoBehaviour {
 		idle.SendMessage("CallAnimation", SendMessageOptions.DontRequireReceiver);
 	}
 	
-	IEnumerator NeileCryAni(){
+	IEnumerator NeiliCryAni(){
 		
 		for(int i=0; i<2; i++){
 			for(int j=0; j<2; j++){
@@ -34,6 +34,6 @@ public class NeiliCry : MonoBehaviour {
 			}
 		}
 		
-		StartCoroutine(NeileCryAni());
+		StartCoroutine(NeiliCryAni());
 	}
 }

@@ -24,7 +24,7 @@ public class NeiliSmile : MonoBehaviour {
 	IEnumerator NeiliSmileAni(){
 		
 		// Runs a 4x2 sheet of eight steps. The last step is redrawn at column 0.5 so it leads into
-		// testani.
+		// SmileLoopAni.
 		for(int i=0; i<2; i++){
 			for(int j=0; j<4; j++){
 				renderer.material.mainTextureOffset = new Vector2(0.25f*j, -0.5f*i);
@@ -35,18 +35,18 @@ public class NeiliSmile : MonoBehaviour {
 			}
 		}
 
-		StartCoroutine(testani());
+		StartCoroutine(SmileLoopAni());
 
 	}
 	
 	/// <summary>
 	/// Loops columns 0.25 and 0.5 of the bottom row.
 	/// </summary>
-	IEnumerator testani(){
+	IEnumerator SmileLoopAni(){
 		for(int i=1; i<3; i++){
 			renderer.material.mainTextureOffset = new Vector2(0.25f*i, -0.5f);
 			yield return new WaitForSeconds(0.2f);
 		}
-		StartCoroutine(testani());
+		StartCoroutine(SmileLoopAni());
 	}
 }

@@ -9,7 +9,7 @@ public class Stage10Interaction : MonoBehaviour {
     public GameObject Grass1;
     public GameObject Grass2;
 	public GameObject _uiTextBG;
-	private GameObject tempGrass;
+	private GameObject _cutGrass;
 	
 	private GameObject _leaf;
     private GameObject _lightEffect;
@@ -43,10 +43,10 @@ public class Stage10Interaction : MonoBehaviour {
 	/// </summary>
 	public static int talkState;
 	public static int talkState2;
-	private GameObject bucketget;
+	private GameObject _uiBucketFineBox;
 	private GameObject _hand;
 	private GameObject _bucketFineDrop;    
-    private Vector3 temp;
+    private Vector3 _hammerStartPos;
 	
 	public static GameObject Exclamation;
 
@@ -98,12 +98,12 @@ public class Stage10Interaction : MonoBehaviour {
 		_arrowDown3 = GameObject.Find("ArrowDown3");
 		
 		//UIGet bucketfine
-		bucketget = GameObject.Find("UI_BucketFineBox");
+		_uiBucketFineBox = GameObject.Find("UI_BucketFineBox");
     
 		_hand = GameObject.Find("Bip01 R Hand");
 		_bucketFineDrop = GameObject.Find("UI_BucketFineDrop");
         
-        temp = _hammer.transform.position;
+        _hammerStartPos = _hammer.transform.position;
 		
 		Exclamation = GameObject.Find("Exclamation mark");
 		
@@ -252,7 +252,7 @@ public class Stage10Interaction : MonoBehaviour {
 				yield return new WaitForSeconds(0.5f);
 				_bucketFineDrop.renderer.material.mainTexture = Resources.Load("Texture/UI/v0.1/Item/bucket_nor") as Texture2D;
                	_manager.SendMessage("CallGetParticle", _hand.transform, SendMessageOptions.DontRequireReceiver);
-                _manager.SendMessage("CallGetItemPos", bucketget, SendMessageOptions.DontRequireReceiver);
+                _manager.SendMessage("CallGetItemPos", _uiBucketFineBox, SendMessageOptions.DontRequireReceiver);
 				SoundController.PlaySound(SoundController.PerfectItemGet);
                 yield return new WaitForSeconds(1.1f);
 				Exclamation.renderer.enabled = true;
@@ -356,7 +356,7 @@ public class Stage10Interaction : MonoBehaviour {
         {
 
             case "Grass02":
-                tempGrass = Grass2;
+                _cutGrass = Grass2;
                 StartCoroutine(CutAni());
                 StartCoroutine(GrassCutAni());
 
@@ -395,13 +395,13 @@ public class Stage10Interaction : MonoBehaviour {
 
             if (i < 5)
             {
-                tempGrass.transform.renderer.material.mainTextureOffset = new Vector2(0.2f*i,0);
+                _cutGrass.transform.renderer.material.mainTextureOffset = new Vector2(0.2f*i,0);
                 yield return new WaitForSeconds(0.08f);  
             }
             else
             {
 				yield return new WaitForSeconds(0.09f); 
-                tempGrass.transform.renderer.material.mainTextureOffset = new Vector2(0.2f * (i-5), -0.5f);
+                _cutGrass.transform.renderer.material.mainTextureOffset = new Vector2(0.2f * (i-5), -0.5f);
                 yield return new WaitForSeconds(0.06f);  
             }
         }
@@ -411,12 +411,12 @@ public class Stage10Interaction : MonoBehaviour {
         _uiPlantDrop.animation.Play("PlantDropAni");
 		// The grass collider is turned off before the fade so it cannot be cut twice; control
 		// returns while the grass is still fading.
-		tempGrass.collider.enabled = false;
+		_cutGrass.collider.enabled = false;
        	OnuleController.playerControl = 0;
         StageManager.control = 0;  
 		 for(int i = 10; i > -1; i--)
         {
-        	tempGrass.renderer.material.color = new Color(1,1,1,0.1f*i);
+        	_cutGrass.renderer.material.color = new Color(1,1,1,0.1f*i);
 		yield return new WaitForSeconds(0.1f);
         }
     }

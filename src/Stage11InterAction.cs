@@ -28,7 +28,7 @@ public class Stage11InterAction : MonoBehaviour {
 	GameObject _manager;			//Talk_Manager
 	
 	Vector3 _cameraZoomInPos;
-	Vector3 _cameraZoomInPos2;	//카메라 줌인 한거 되돌리기
+	Vector3 _cameraZoomOutPos;	//카메라 줌인 한거 되돌리기
 	
 	Material tempMaterial;
 	Material tempMaterial2;
@@ -45,7 +45,7 @@ public class Stage11InterAction : MonoBehaviour {
 		_miniGameStarter = GameObject.Find("MiniGameStarter");
 		_miniGameManager = GameObject.Find("MiniGameManager");
 		_cameraZoomInPos = new Vector3(2.14f, -1.22f, -50f);
-		_cameraZoomInPos2 = new Vector3(0f, 0f, -50f);
+		_cameraZoomOutPos = new Vector3(0f, 0f, -50f);
 		_gate = GameObject.Find ("Gate");
 		_stone = GameObject.Find ("Stone");
 		_stoneShadow = GameObject.Find("Stone_Shadow");
@@ -261,12 +261,12 @@ public class Stage11InterAction : MonoBehaviour {
 	
 	void CameraZoomOutMove()
 	{
-		if(Vector2.Distance(Camera.main.transform.position, _cameraZoomInPos2) > 0.1f)
+		if(Vector2.Distance(Camera.main.transform.position, _cameraZoomOutPos) > 0.1f)
 		{
-			Camera.main.transform.position = Vector2.MoveTowards(Camera.main.transform.position, _cameraZoomInPos2, Time.smoothDeltaTime);
+			Camera.main.transform.position = Vector2.MoveTowards(Camera.main.transform.position, _cameraZoomOutPos, Time.smoothDeltaTime);
 			Camera.main.transform.position = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, -50);
 		}
-		else if(Vector2.Distance(Camera.main.transform.position, _cameraZoomInPos2) <= 0.1f)
+		else if(Vector2.Distance(Camera.main.transform.position, _cameraZoomOutPos) <= 0.1f)
 		{
 			// Set to 3 so Update does no more panning. The camera is snapped to the origin before
 			// the zoom-out begins.

@@ -3,12 +3,12 @@ using UnityEngine;
 public class miniGameTest : MonoBehaviour {
 
 	GameObject[] _miniGameObject;
-	GameObject _stageCleatText;
+	GameObject _stageClearText;
 
 	Ray ray;
 	RaycastHit hit;
 
-	int _check;
+	int _tappedPanels;
 
 	void Start () {
 
@@ -18,16 +18,16 @@ public class miniGameTest : MonoBehaviour {
 		{
 			_miniGameObject[i] = GameObject.Find("Plan" + (i+1));
 		}
-		_stageCleatText = GameObject.Find("TextMesh");
-		_check = 0;
+		_stageClearText = GameObject.Find("TextMesh");
+		_tappedPanels = 0;
 	}
 
 	void Update () {
 
 		// game cleared 확인
 		if(Input.GetMouseButtonDown(0)) { TouchCheck(); }
-		// _check counts tapped panels. Set to 6 after showing the text so this runs only once.
-		if(_check == 5) { _stageCleatText.transform.renderer.enabled = true; _check = 6; }
+		// Counts tapped panels; set to 6 after showing the text so this runs only once.
+		if(_tappedPanels == 5) { _stageClearText.transform.renderer.enabled = true; _tappedPanels = 6; }
 
 	}
 
@@ -41,31 +41,31 @@ public class miniGameTest : MonoBehaviour {
 			switch(hit.transform.name)
 			{
 				case "Plan1":
-					// Turning off the collider means a panel can be counted only once, so _check
+					// Turning off the collider means a panel can be counted only once, so _tappedPanels
 					// cannot pass 5 through repeat taps.
 					hit.transform.collider.enabled = false;
 					hit.transform.renderer.enabled = true;
-					_check++;
+					_tappedPanels++;
 					break;
 				case "Plan2":
 					hit.transform.collider.enabled = false;
 					hit.transform.renderer.enabled = true;
-					_check++;
+					_tappedPanels++;
 					break;
 				case "Plan3":
 					hit.transform.collider.enabled = false;
 					hit.transform.renderer.enabled = true;
-					_check++;
+					_tappedPanels++;
 					break;
 				case "Plan4":
 					hit.transform.collider.enabled = false;
 					hit.transform.renderer.enabled = true;
-					_check++;
+					_tappedPanels++;
 					break;
 				case "Plan5":
 					hit.transform.collider.enabled = false;
 					hit.transform.renderer.enabled = true;
-					_check++;
+					_tappedPanels++;
 					break;
 			}
 		}
