@@ -21,7 +21,7 @@ public class CloudLeftAniScript : MonoBehaviour
 		for(int i = 0; i < 5; i++)
 		{
 			transform.renderer.material.mainTextureOffset = new Vector2(0.2f * i, 0F); 
-            yield return new WaitForSeconds(51f / 200f);
+            yield return new WaitForSeconds(0.255f);
 			if(i == 4)
 				{
 					i = -1;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 /// <summary>
 /// Runs the guard's dialogue. The number of pages depends on the saved "Language" value: three
@@ -19,8 +18,6 @@ public class Stage12_TalkControl : MonoBehaviour {
 
 	Material tempMaterial;
 	Material tempMaterial2;
-	
-	static Dictionary<string, int> pt;
 
 
 	/// <summary>
@@ -31,10 +28,10 @@ public class Stage12_TalkControl : MonoBehaviour {
 	void Awake () {
 		
 		tempMaterial = Resources.Load ("Texture/Talkimg/Japan/Talk_Japan")	as Material;
-		tempMaterial.mainTexture = (Texture) (Resources.Load ("Texture/Talkimg/Japan/J62J63_Stage12") as Texture2D);	
+		tempMaterial.mainTexture = Resources.Load ("Texture/Talkimg/Japan/J62J63_Stage12") as Texture2D;	
 
 		tempMaterial2 = Resources.Load ("Texture/Talkimg/China/Talk_China")	as Material;
-		tempMaterial2.mainTexture = (Texture) (Resources.Load ("Texture/Talkimg/China/C64C65_Stage12") as Texture2D);	
+		tempMaterial2.mainTexture = Resources.Load ("Texture/Talkimg/China/C64C65_Stage12") as Texture2D;	
 
 	}
 	

@@ -207,10 +207,10 @@ public class Stage13Interaction : MonoBehaviour {
 		// The next stage's talk textures are put on the shared materials before the level loads,
 		// so the first text there is already correct.
 		tempMaterial = Resources.Load ("Texture/Talkimg/Japan/Talk_Japan")	as Material;
-		tempMaterial.mainTexture = (Texture) (Resources.Load ("Texture/Talkimg/Japan/J75J85_Return") as Texture2D);	
+		tempMaterial.mainTexture = Resources.Load ("Texture/Talkimg/Japan/J75J85_Return") as Texture2D;	
 		
 		tempMaterial2 = Resources.Load ("Texture/Talkimg/China/Talk_China")	as Material;
-		tempMaterial2.mainTexture = (Texture) (Resources.Load ("Texture/Talkimg/China/C75C85_Return") as Texture2D);	
+		tempMaterial2.mainTexture = Resources.Load ("Texture/Talkimg/China/C75C85_Return") as Texture2D;	
 
 		yield return new WaitForSeconds (1.4f);	
 

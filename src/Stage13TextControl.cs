@@ -1,9 +1,5 @@
-#region
-
 using System.Collections;
 using UnityEngine;
-
-#endregion
 
 /// <summary>
 /// Drives the stage 13 dialogue: each click on a speaker's touch object hides the current panel and

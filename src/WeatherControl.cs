@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -34,7 +33,6 @@ public class WeatherControl : MonoBehaviour {
     int _selectedWeather = 0;
     
     public static GameObject subCamera;
-    static Dictionary<string,int> pl;
     
 	// Use this for initialization
 	void Start () {

@@ -378,19 +378,19 @@ public class WordGame2 : MonoBehaviour {
     private void RandomSelect()
     {
         
-        int control = 0;
+        int j = 0;
         _wordGameStart = true;
         // Rejection sampling: draw 1..20 and keep it only if not already taken; i advances only on
         // a new value, so the loop ends once all 20 are distinct.
         for (int i = 0; i < 20; )
         {
             _tempRandNum = Random.Range(1, 21);
-            for (control = 0; control < i; control++)
+            for (j = 0; j < i; j++)
             {
-                if (_randNum[control] == _tempRandNum)
+                if (_randNum[j] == _tempRandNum)
                     break;
             }
-            if (i == control)
+            if (i == j)
             {
                 _randNum[i] = _tempRandNum;
                 i++;
