@@ -329,7 +329,7 @@ public class Stage10Interaction : MonoBehaviour {
                        
             for (int i = 0; i < 3; i++)
             {
-                if (j == 1 && i == 2) // ¸¶Áö¸·
+                if (j == 1 && i == 2) // 마지막
                 {
                     _bucketFine.transform.renderer.material.mainTextureOffset = new Vector2(0.33333334f, -0.5f);
                     yield return new WaitForSeconds(0.2f);             

@@ -28,7 +28,7 @@ public class Stage10TalkControl : MonoBehaviour {
 	/// </summary>
 	void Awake()
     {
-        // ¿ë¾î¼³Á¤
+        // 용어설정
 
         tempMaterial = Resources.Load("Texture/Talkimg/Japan/Talk_Japan") as Material;
         tempMaterial.mainTexture = Resources.Load("Texture/Talkimg/Japan/J49J56_Stage10") as Texture2D;
