@@ -84,8 +84,8 @@ public class Card : MonoBehaviour {
 	
 	void ShowCard(){
 		// Pair index: cards 1 and 2 map to 1, and cards 13 and 14 map to 7.
-		int tmp = (cardNum+1)/2;
-		renderer.material.mainTexture = Resources.Load("Texture/Stage9/MiniGameCard/Card0"+tmp) as Texture2D;
+		int pair = (cardNum+1)/2;
+		renderer.material.mainTexture = Resources.Load("Texture/Stage9/MiniGameCard/Card0"+pair) as Texture2D;
 	}
 	
 	void HideCard(){

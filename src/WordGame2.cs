@@ -45,7 +45,7 @@ public class WordGame2 : MonoBehaviour {
 
     private Ray ray;
     private RaycastHit hit;
-    private RaycastHit tempHit;
+    private RaycastHit _pressHit;
     private Vector3 _screenPos;
     private Vector3 _iconPos;
     private Vector3[] _stringPos;
@@ -146,7 +146,7 @@ public class WordGame2 : MonoBehaviour {
         if (Physics.Raycast(ray, out hit, Mathf.Infinity))
         {
             // Remembers what was pressed so the release can compare names against it.
-            tempHit = hit;
+            _pressHit = hit;
             _screenPos = Camera.mainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0));
             Debug.Log(hit.transform.gameObject);
             // Only one of the current round's five icons can start a drag; pressing anything else
@@ -223,10 +223,10 @@ public class WordGame2 : MonoBehaviour {
             // Match rule by name: "String_7" minus its 7-character prefix equals "Word_7" minus
             // its 5-character prefix. Only a release that ends an icon's drag gets here, while the
             // round's icons have no colliders.
-            if (hit.transform.name.Substring(7) == tempHit.transform.name.Substring(5))
+            if (hit.transform.name.Substring(7) == _pressHit.transform.name.Substring(5))
             {
                 Debug.Log(hit.transform.name.Substring(7));
-                Debug.Log(tempHit.transform.name.Substring(5));
+                Debug.Log(_pressHit.transform.name.Substring(5));
                 SoundController.PlaySound(SoundController.Correct);
                 switch (_selectedIcon)
                 {
@@ -351,7 +351,7 @@ public class WordGame2 : MonoBehaviour {
                         break;
                 }
                 Debug.Log(hit.transform.name.Substring(7));
-                Debug.Log(tempHit.transform.name.Substring(5));
+                Debug.Log(_pressHit.transform.name.Substring(5));
             }
             
             // Five correct drops finish the round; tempNum moves to the next group of five before
