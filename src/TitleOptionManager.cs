@@ -42,8 +42,6 @@ public class TitleOptionManager : MonoBehaviour {
 	/// </summary>
 	public static int _languageCheck;
 
-	//로컬라이즈
-
 	/// <summary>
 	/// Volume is applied here, before Start plays the BGM, so the first frame already honours the
 	/// saved setting.
